@@ -1,0 +1,27 @@
+namespace ChartboostSDK
+{
+	/// <summary>
+	/// Values are fixed and 7 is skipped, so a value cannot be taken from a count or an index.
+	/// </summary>
+	public enum CBImpressionError
+	{
+		Internal = 0,
+		InternetUnavailable = 1,
+		TooManyConnections = 2,
+		WrongOrientation = 3,
+		FirstSessionInterstitialsDisabled = 4,
+		NetworkFailure = 5,
+		NoAdFound = 6,
+		ImpressionAlreadyVisible = 8,
+		NoHostActivity = 9,
+		UserCancellation = 10,
+		InvalidLocation = 11,
+		VideoUnAvailable = 12,
+		VideoIdMissing = 13,
+		ErrorPlayingVideo = 14,
+		InvalidResponse = 15,
+		AssetsDownloadFailure = 16,
+		ErrorCreatingView = 17,
+		ErrorDisplayingView = 18,
+	}
+}

@@ -1,0 +1,12 @@
+/// <summary>
+/// Callbacks for a Tapjoy event; each receives the event that raised it.
+/// </summary>
+public interface ITapjoyEvent
+{
+	void SendEventSucceeded(TapjoyEvent tapjoyEvent, bool contentIsAvailable);
+	void SendEventFailed(TapjoyEvent tapjoyEvent, string error);
+	void ContentIsReady(TapjoyEvent tapjoyEvent, int status);
+	void ContentDidAppear(TapjoyEvent tapjoyEvent);
+	void ContentDidDisappear(TapjoyEvent tapjoyEvent);
+	void DidRequestAction(TapjoyEvent tapjoyEvent, TapjoyEventRequest tapjoyEventRequest);
+}

@@ -1,0 +1,19 @@
+using UnityEngine;
+
+public class Menu3DButton : MonoBehaviour {
+	
+	// Use this for initialization
+	void Start () {
+	
+	}
+	
+	// Update is called once per frame
+	void Update () {
+	
+	}
+	
+	void OnMouseDown(){
+		// Fixed push on click, using the default force mode.
+		rigidbody.AddForce(50,0,-25);
+	}
+}

@@ -1,0 +1,22 @@
+/*
+ * Prints the absolute difference of two ints as a decimal at start, so 68 and 13 give 55.
+ */
+using UnityEngine;
+
+public class dummyClass : MonoBehaviour {
+    	// Use this for initialization
+
+	void Start () {
+        print(FindDifference(68,13));
+	
+	}
+    public decimal FindDifference(int nr1, int nr2)
+    {
+        return Mathf.Abs(nr1-nr2);
+    }
+
+	// Update is called once per frame
+	void Update () {
+	
+	}
+}
