@@ -550,6 +550,7 @@ public class LevelParser : MonoBehaviour
 
             }
             timedis = hou + ":" + min + ":" + Mathf.Floor(sec);
+            displaytimer.text = timedis;
         }
         // The countdown stops once seconds are at or below zero and resumes on the next frame that
         // sets sec above zero.

@@ -77,7 +77,7 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 	/// </summary>
 	public static NewLvlCompleteUsercreating mee;
 	
-	void Start() {
+	public void Start() {
 		mee = this;
 		Time.timeScale = 1;
 		
