@@ -28,7 +28,7 @@ public class BootTests : GameTest
     public void AnotherVersionSlidesTheUpdatePopupInAndItsButtonsWork()
     {
         var _ = Servers.Shared;
-        using (Servers.Use(Servers.Start(18091, "19"), 18091))
+        using (Servers.UseVersion("19"))
         {
             Boot();
             EngineHost.RunUntil(() => LevelParser.mee && LevelParser.mee.UpdatePopup.transform.position.y > 0.6f);

@@ -24,17 +24,18 @@ public static class Servers
         }
     }
 
-    public static GameServer Start(int port, string version)
+    static GameServer Start(int port, string version)
     {
         var server = new GameServer(port, version, Path.Combine(Path.GetTempPath(), "gameserver-tests-" + Guid.NewGuid().ToString("N")));
         server.StartAsync().Wait();
         return server;
     }
 
-    // Points the game's HTTP at another server until the returned object is disposed.
-    public static IDisposable Use(GameServer server, int port)
+    // Points the game's HTTP at a server with another version until the returned object is disposed.
+    public static IDisposable UseVersion(string version)
     {
-        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + port);
+        var server = Start(proxy.Port + 1, version);
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:" + (proxy.Port + 1));
         return new Restore(server);
     }
 
