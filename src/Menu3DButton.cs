@@ -13,6 +13,7 @@ public class Menu3DButton : MonoBehaviour {
 	}
 	
 	void OnMouseDown(){
+		ClickEventManager.CheckGUIClick(name);
 		// Fixed push on click, using the default force mode.
 		rigidbody.AddForce(50,0,-25);
 	}

@@ -1,7 +1,7 @@
 // Engine stand-in: the player loop. It keeps every object, runs the scripts' messages in the
-// engine's order (Awake and OnEnable on adding, Start before the first Update, FixedUpdate, Update,
-// Invoke, coroutines, OnGUI), destroys at the end of the frame and loads scenes through the host's
-// callback. An exception in a script is printed and kept, and the frame goes on, as in the engine.
+// engine's order (Awake and OnEnable on adding, Start before the first Update, FixedUpdate,
+// OnMouseDown, Update, Invoke, coroutines, OnGUI), destroys at the end of the frame and loads scenes
+// through the host's callback. An exception in a script is printed and kept, and the frame goes on, as in the engine.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -334,6 +334,7 @@ namespace UnityEngine
                 Time.deltaTime = frameDelta;
             }
 
+            if (Input.GetMouseButtonDown(0)) SendMouseDown();
             Run("Update");
 
             foreach (var inv in invokes.ToArray())
@@ -359,6 +360,21 @@ namespace UnityEngine
                 pendingScene = null;
                 LoadScene(scene);
             }
+        }
+
+        // OnMouseDown goes to the topmost GUI texture under the mouse, else to the collider the main
+        // camera's ray hits first.
+        static void SendMouseDown()
+        {
+            GUITexture top = FindObjectsOfType<GUITexture>().Where(t => t.HitTest(Input.mousePosition))
+                .OrderByDescending(t => t.transform.position.z).FirstOrDefault();
+            GameObject target = top?.gameObject;
+            Camera camera = Camera.main;
+            if (target == null && camera != null && Physics.Raycast(camera.ScreenPointToRay(Input.mousePosition), out RaycastHit hit))
+                target = hit.collider.gameObject;
+            if (target == null) return;
+            foreach (var mb in target.components.OfType<MonoBehaviour>().ToArray())
+                if (Running(mb) && Has(mb, "OnMouseDown")) Call(mb, "OnMouseDown", null, false);
         }
 
         static void Run(string message)
