@@ -26,8 +26,8 @@ public class ClickEventManager : MonoBehaviour {
 		switch(clickedGUI)
 		{
 		case "PLAY":
-			NewMenu _clickObj = (Camera.main.gameObject.GetComponent<NewMenu>());
-			_clickObj.PlayClicked();
+			// The menu camera carries NewMenu or MenuCameraMove; either one's PlayClicked starts.
+			Camera.main.gameObject.SendMessage("PlayClicked");
 			break;
 		case "MORE GAMES":
 			gameConfigs.moreGames();

@@ -43,7 +43,7 @@ namespace UnityEngine
     public sealed class GameObject : Object
     {
         internal readonly List<Component> components = new List<Component>();
-        internal bool activeSelf = true, keepOnLoad, isAssetRoot;
+        internal bool active = true, keepOnLoad, isAssetRoot;
         readonly Transform trans;
         public string tag = "Untagged";
         public int layer;
@@ -59,14 +59,15 @@ namespace UnityEngine
 
         public Transform transform => trans;
         public GameObject gameObject => this;
-        public bool activeInHierarchy => activeSelf && (trans.parent == null || trans.parent.gameObject.activeInHierarchy);
+        public bool activeSelf => active;
+        public bool activeInHierarchy => active && (trans.parent == null || trans.parent.gameObject.activeInHierarchy);
         internal bool IsAsset => trans.root.gameObject.isAssetRoot;
 
         public void SetActive(bool value)
         {
-            if (activeSelf == value) return;
+            if (active == value) return;
             bool was = activeInHierarchy;
-            activeSelf = value;
+            active = value;
             if (was != activeInHierarchy) Runtime.ActiveChanged(this, !was);
         }
 
