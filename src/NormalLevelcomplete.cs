@@ -37,6 +37,7 @@ public class NormalLevelcomplete : MonoBehaviour {
 	private static string EmailString = string.Empty;
 	
 	void Start () {
+		Invoke ("Now", 1f);
 	}
 
 	void adddelay () {

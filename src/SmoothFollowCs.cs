@@ -53,6 +53,7 @@ public class SmoothFollowCs : MonoBehaviour
 
                 Introcam.isskiped = false;
             }
+            player = wantedBike.transform;
         }
 
 
