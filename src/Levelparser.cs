@@ -168,6 +168,8 @@ public class LevelParser : MonoBehaviour
             MainView.allobjs.RemoveAt(0);
         }
         levelpath = id;
+        // A level read from the device is being edited; a downloaded one is played.
+        prevCreated.lvledit = local;
         if (local)
         {
             Debug.Log("started loading Locallll level xml..." + levelpath + " data=" + PlayerPrefs.GetString(levelpath));
@@ -683,6 +685,7 @@ public class LevelParser : MonoBehaviour
             { "caption", "Stunt Man 3D -New Bike Racing Game" },
             { "description", "Can you Play my created level in stuntman 3D -New Bike Racing Game" }
         };
+        gameConfigs.mee.shareFBMessenger(data["name"] + " " + data["link"]);
 
     }
 

@@ -1,7 +1,8 @@
 /*
  * The level editor's view. It keeps every piece of the level in allobjs, loads the pieces of a
  * level opened for editing, and places the 50x50 delete box (closeBtnBox, GUI coordinates) beside
- * the selected piece. nowinTestMode is set while the level is being ridden; EditMode brings the
+ * the selected piece. The test ride button starts a ride of the level: nowinTestMode is set, the
+ * editor's controls give way to the bike's and the bike starts at Playerpos. EditMode brings the
  * editor back after a test ride.
  */
 using System.Collections.Generic;
@@ -15,6 +16,9 @@ public class MainView : MonoBehaviour {
 	public static Rect closeBtnBox = new Rect(-1000, -1000, 50, 50);
 
 	public GameObject NewlevelCompletesetup;
+	public GUITexture testRideBtn;
+	GameObject testBike;
+	Vector3 editCameraPos;
 
 	// Use this for initialization
 	void Start () {
@@ -28,6 +32,10 @@ public class MainView : MonoBehaviour {
 	}
 
 	void Update () {
+		if (Input.GetMouseButtonDown(0) && !nowinTestMode && testRideBtn.HitTest(Input.mousePosition))
+		{
+			TestMode();
+		}
 		if (RTController.selectedObject && !nowinTestMode)
 		{
 			Vector3 pos = Camera.main.WorldToScreenPoint(RTController.selectedObject.transform.position);
@@ -46,9 +54,28 @@ public class MainView : MonoBehaviour {
 		}
 	}
 
+	void TestMode()
+	{
+		nowinTestMode = true;
+		editCameraPos = Camera.main.transform.position;
+		ShowControls("Playarecontrols", false);
+		ShowControls("Controls", true);
+		testBike = Instantiate(Resources.Load("MainBike"), GameObject.Find("Playerpos").transform.position, Quaternion.identity) as GameObject;
+	}
+
 	public void EditMode()
 	{
 		nowinTestMode = false;
+		Destroy(testBike);
+		Camera.main.transform.position = editCameraPos;
+	}
+
+	static void ShowControls(string group, bool show)
+	{
+		foreach (Transform control in GameObject.Find(group).transform)
+		{
+			control.guiTexture.enabled = show;
+		}
 	}
 
 	public void checkLevels()

@@ -1,6 +1,6 @@
 /*
  * The menu's panels: each ...Up slides its panel onto the screen and each ...Down slides it off
- * below. The theme page of a new level sets Inselectthemeactive while it is up, which the
+ * below; the user-level page fills its lists as it comes up. The theme page of a new level sets Inselectthemeactive while it is up, which the
  * create-level buttons and the name field wait for. StoreTheTimings keeps the time of the finished
  * stunt level under its number.
  */
@@ -32,7 +32,13 @@ public class Menu_Vallavex : MonoBehaviour {
 	public static void levelSelectionUp() { Slide(mee.levelSelectionPage, 0); }
 	public static void upgradePageDown() { Slide(mee.upgradePage, -1.5f); }
 	public static void storePageDown() { Slide(mee.storePage, -1.5f); }
-	public static void userlvlUp() { Slide(mee.userlvlPage, 0); }
+	public static void userlvlUp()
+	{
+		Slide(mee.userlvlPage, 0);
+		// The page lists the levels made and the levels downloaded on this device.
+		SlidercreatelvlControlHorizontal.mee.setCreatedItems();
+		SliderControlHorizontal.mee.setDownloadedItems();
+	}
 	public static void CreatelvlUp() { Slide(mee.createlvlPage, 0); }
 	public static void CreatelvlDown() { Slide(mee.createlvlPage, -1.5f); }
 

@@ -286,6 +286,7 @@ public class NewLvlCompleteUsercreating : MonoBehaviour {
 		if (GameObject.Find ("twittera_lvl")) { 
 			if (GameObject.Find ("twittera_lvl").guiTexture.GetScreenRect ().Contains (pos)) {
 				string tweetMess = "My Level code: "+publishtext.text+" Can you Play my created level in stuntman 3D -New Stunt Game http://goo.gl/KvCuLD";
+				gameConfigs.mee.shareTwitter(tweetMess);
 			}
 		}
 		

@@ -113,6 +113,11 @@ public class TestInventory : MonoBehaviour {
 						if(Items[i].guiTexture.HitTest(Input.mousePosition)) {
 							
 							print("clicked obj: "+Items[i].guiTexture.texture.name);
+							// Places the piece at the middle of the view, selectable and saved with the level.
+							GameObject piece = Instantiate(Resources.Load(Items[i].guiTexture.texture.name), new Vector3(Camera.main.transform.position.x, Camera.main.transform.position.y, 0), Quaternion.identity) as GameObject;
+							piece.name = Items[i].guiTexture.texture.name;
+							MainView.allobjs.Add(piece);
+							RTController.InventortList.Add(piece);
 							
 							break;
 						}

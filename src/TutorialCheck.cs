@@ -36,6 +36,10 @@ public class TutorialCheck : MonoBehaviour {
 		
 		HelpCount = 0;
 
+		foreach (string piece in ObjecttoSelect)
+		{
+			RTController.InventortList.Add(GameObject.Find(piece));
+		}
 		
 	}
 	

@@ -180,6 +180,8 @@ public class createlvlbtns : MonoBehaviour
         {
             // tring to Create the level
             NewLvlCompleteUsercreating.NameString=playerNametext;
+            // A new level gets a code of its own when it is saved.
+            prevCreated.lvledit = false;
             // Saved under myuname so that Start prefills the field next time.
             PlayerPrefs.SetString("myuname", playerNametext);
             // Clearing the flag hides the name field and disables the theme and distance buttons.

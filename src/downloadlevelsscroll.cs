@@ -1,5 +1,5 @@
 /*
- * Builds the row of downloaded level tiles. setDownloadedItems splits the ulevels pref on
+ * Builds the row of downloaded level tiles. setDownloadedItems splits the ulevelss pref on
  * underscores and instantiates one Downloadlevelsicon prefab per entry under
  * downloadbuttonsholder. It gives each prevDonloaded component a level name and a thumbnail. The
  * static mee field gives other scripts access to the instance.
@@ -27,8 +27,8 @@ public class downloadlevelsscroll : MonoBehaviour {
         // This i split by '_'from user dara so, it'll return string array.
         string[] levelsString2;
         // Spliting the string from player pref by '_' and storing In the strng array.
-        levelsString2 = PlayerPrefs.GetString ("ulevels").Split('_');
-		print ("user player pref==" + PlayerPrefs.GetString ("ulevels"));
+        levelsString2 = PlayerPrefs.GetString ("ulevelss").Split('_');
+		print ("user player pref==" + PlayerPrefs.GetString ("ulevelss"));
         // No entry is skipped, so an empty pref still yields one tile with an empty name. The
         // thumbnail index is the int saved under the level name plus "skyboxnumber", which is 0
         // when that key is missing, and it must lie within aa.

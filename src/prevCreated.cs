@@ -40,12 +40,12 @@ public class prevCreated : MonoBehaviour {
 	}
 
 	/// <summary>
-	/// Play and share work only outside edit mode and edit works only inside it, so one tap cannot
-	/// both play and edit the same level.
+	/// Play and share show only on a published level and edit only on one that is not, so one tap
+	/// cannot both play and edit the same level.
 	/// </summary>
 	void clickcontrol(Vector2 pos)
 	{
-		if(playBtn.guiTexture.GetScreenRect().Contains(pos) && playBtn.activeInHierarchy && !SlidercreatelvlControlHorizontal.createlvledit){
+		if(playBtn.guiTexture.GetScreenRect().Contains(pos) && playBtn.activeInHierarchy){
 		print("playlevel"+levelName);
 		LevelParser.mee.getLevelDataAt(levelName,false);
 		Menu.InCrateLvl = false;
@@ -53,7 +53,7 @@ public class prevCreated : MonoBehaviour {
 		Menu.InDownloadLvl	= false;
 		}
 
-		if(editlvl.guiTexture.GetScreenRect().Contains(pos) && editlvl.activeInHierarchy && SlidercreatelvlControlHorizontal.createlvledit){
+		if(editlvl.guiTexture.GetScreenRect().Contains(pos) && editlvl.activeInHierarchy){
 			Menu.InCrateLvl = false;
 			
 			Menu.InDownloadLvl	= false;
@@ -68,7 +68,7 @@ public class prevCreated : MonoBehaviour {
 		}
 
 		
-		if(sharebtn.guiTexture.GetScreenRect().Contains(pos) && sharebtn.activeInHierarchy && !SlidercreatelvlControlHorizontal.createlvledit){
+		if(sharebtn.guiTexture.GetScreenRect().Contains(pos) && sharebtn.activeInHierarchy){
 			print ("mirono sharing levelname="+levelName);
 			LevelParser.shareMyLevelCode(levelName);
 		}

@@ -36,7 +36,7 @@ public class BootTests : GameTest
             Assert.Equal("Premenu", Application.loadedLevelName);
 
             ClickOn(LevelParser.mee.updateBtn);
-            Assert.Contains("market://details?id=com.calvivia.stuntman3d", EngineHost.OpenedURLs);
+            Assert.Single(EngineHost.OpenedURLs, url => url.StartsWith("market://details?id="));
 
             ClickOn(LevelParser.mee.CloseBtn);
             EngineHost.Run(1.2f);

@@ -29,8 +29,22 @@ namespace UnityEngine
         public string error { get; private set; }
         public bool isDone => done;
 
-        public WWW(string url) => Task.Run(() => Send(new HttpRequestMessage(HttpMethod.Get, url)));
-        public WWW(string url, WWWForm form) => Task.Run(() => Send(new HttpRequestMessage(HttpMethod.Post, url) { Content = form.content }));
+        public WWW(string url) => Start(new HttpRequestMessage(HttpMethod.Get, url));
+        public WWW(string url, WWWForm form) => Start(new HttpRequestMessage(HttpMethod.Post, url) { Content = form.content });
+
+        // With the device offline (Application.internetReachability) a request fails at once.
+        void Start(HttpRequestMessage request)
+        {
+            if (Application.internetReachability != NetworkReachability.NotReachable)
+            {
+                Task.Run(() => Send(request));
+                return;
+            }
+            error = "Could not resolve host: no network";
+            text = string.Empty;
+            bytes = new byte[0];
+            done = true;
+        }
 
         public static string EscapeURL(string s) => WebUtility.UrlEncode(s);
 

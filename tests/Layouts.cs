@@ -1,0 +1,118 @@
+// Scene layouts shared by the level-making and user-level tests: the named objects the scripts look
+// up, the results panel, and level pieces as prefabs.
+using System;
+using UnityEngine;
+
+public static class Layouts
+{
+    static GameObject Obj(string name, GameObject parent = null)
+    {
+        var go = new GameObject(name);
+        if (parent != null) go.transform.parent = parent.transform;
+        return go;
+    }
+
+    public static GUITexture Gui(string name, float x, float y, GameObject parent = null)
+    {
+        var tex = Obj(name, parent).AddComponent<GUITexture>();
+        tex.transform.position = new Vector3(x, y, 0);
+        tex.pixelInset = new Rect(-40, -20, 80, 40);
+        return tex;
+    }
+
+    // A piece of track: a prefab with a 2 by 1 box, loaded by its name.
+    public static void Piece(string name)
+    {
+        EngineHost.Prefab(name, root =>
+        {
+            root.AddComponent<BoxCollider>().size = new Vector3(2, 1, 1);
+            root.AddComponent<MeshRenderer>();
+        });
+    }
+
+    // The first scene (LevelParser and its popups persist), then the scene to test, through the
+    // given layouts; "Loading" carries its script.
+    public static void Boot(Action<string> layOut, string scene)
+    {
+        EngineHost.SceneLoader = s =>
+        {
+            if (s == "Premenu") FirstScenes.LayOut(s);
+            else if (s == "Loading") Obj("Loading").AddComponent<loading>();
+            else layOut(s);
+        };
+        EngineHost.LoadScene("Premenu");
+        EngineHost.Step();
+        EngineHost.LoadScene(scene);
+        EngineHost.Step();
+    }
+
+    public static GameObject MainCamera(string name)
+    {
+        var camera = Obj(name);
+        camera.tag = "MainCamera";
+        camera.AddComponent<Camera>();
+        camera.AddComponent<AudioSource>();
+        camera.transform.position = new Vector3(0, 0, -10);
+        return camera;
+    }
+
+    public static GameObject Group(string name, params string[] children)
+    {
+        var group = Obj(name);
+        for (int i = 0; i < children.Length; i++) Gui(children[i], 0.05f + 0.1f * i, 0.05f, group);
+        return group;
+    }
+
+    // The level's start, its end marker and the end points it moves to, by distance.
+    public static void Track()
+    {
+        Obj("Playerpos").transform.position = new Vector3(-5, 0, 0);
+        var end = Obj("LevelComplete_End");
+        end.tag = "Finish";
+        end.AddComponent<BoxCollider>().isTrigger = true;
+        for (int d = 1; d <= 3; d++) Obj("Endpoint" + d).transform.position = new Vector3(40 * d, 1, 0);
+        Obj("Leveltarget").AddComponent<AudioSource>();
+    }
+
+    // The bike a test ride or a user level spawns, with the body that meets the triggers.
+    public static void Bike()
+    {
+        EngineHost.Prefab("MainBike", root =>
+        {
+            var body = Obj("body", root);
+            body.AddComponent<BoxCollider>();
+            body.AddComponent<BodyTriggerCs>();
+        });
+    }
+
+    // The results panel: buttons named as fittext names them under their panel, inactive until
+    // the level is finished, and its results script disabled until then.
+    public static NewLvlCompleteUsercreating ResultsPanel()
+    {
+        var panel = Obj("NewLevelComplete");
+        var results = panel.AddComponent<NewLvlCompleteUsercreating>();
+        results.enabled = false;
+        GUITexture Button(string name, float x, float y) => Gui(name, x, y, panel);
+        results.Board = Button("Boarda_lvl", -1, 0.07f);
+        results.home = Button("Homea_lvl", -1, 0.83f);
+        results.Next = Button("Nexta_lvl", -1, 0.59f);
+        results.reply = Button("Replaya_lvl", -1, 0.41f);
+        results.publish = Button("Fba_lvl", -1, 0.08f);
+        results.terms1 = Button("terms1a_lvl", -1, 0.22f);
+        results.moregames = Button("Moregamesa_lvl", -1, 0.22f);
+        results.share = Button("Sharea_lvl", 0.6f, -1);
+        results.twitter = Button("twittera_lvl", 0.75f, -1);
+        results.publishLoading = Button("PUBLISHLOADINGa_lvl", 0.5f, 0.5f);
+        results.selctCheck = Button("Selecta_lvl", 0.2f, -1);
+        results.selctCheck.texture = new Texture2D(1, 1) { name = "select" };
+        results.watchvideo = Button("watchvideoa_lvl", -1, 0.9f);
+        Button("craeteNewa_lvl", 0.5f, -1);
+        results.GuiSkinStyle = new GUISkin();
+        results.GuiSkinStyle2 = new GUISkin();
+        results.GuiSkinStyle3 = new GUISkin();
+        Obj("publishsuccses").transform.position = new Vector3(0.5f, -1, 0);
+        Obj("lvlcode").AddComponent<GUIText>();
+        panel.SetActive(false);
+        return results;
+    }
+}
