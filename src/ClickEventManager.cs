@@ -230,27 +230,27 @@ public class ClickEventManager : MonoBehaviour {
 			print ("++++++++++++++++++++++++++++++");
 			if(PlayerPrefs.GetString(gameConfigs.NoAdsDone)=="true")
 			{				   
-				GameObject.Find ("BUY0").gameObject.SetActive(false);
+				GameObject.Find ("BUY0")?.gameObject.SetActive(false);
 			}
 			if(PlayerPrefs.GetString(GameEnums.BoosterPackBtn)=="true")
 			{				   
-				GameObject.Find ("BUY1").gameObject.SetActive(false);
+				GameObject.Find ("BUY1")?.gameObject.SetActive(false);
 			}
 			if(PlayerPrefs.GetString(GameEnums.ProPackBtn)=="true")
 			{				   
-				GameObject.Find ("BUY2").gameObject.SetActive(false);
+				GameObject.Find ("BUY2")?.gameObject.SetActive(false);
 			}
 			if(PlayerPrefs.GetString(GameEnums.SuperPackBtn)=="true")
 			{				   
-				GameObject.Find ("BUY3").gameObject.SetActive(false);
+				GameObject.Find ("BUY3")?.gameObject.SetActive(false);
 			}
 			if(PlayerPrefs.GetString(GameEnums.MegaPackBtn)=="true")
 			{				   
-				GameObject.Find ("BUY4").gameObject.SetActive(false);
+				GameObject.Find ("BUY4")?.gameObject.SetActive(false);
 			}
 			if(PlayerPrefs.GetString(GameEnums.UltraPackBtn)=="true")
 			{				   
-				GameObject.Find ("BUY5").gameObject.SetActive(false);
+				GameObject.Find ("BUY5")?.gameObject.SetActive(false);
 			}
 		}
 	}
