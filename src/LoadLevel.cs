@@ -24,6 +24,8 @@ public class LoadLevel : MonoBehaviour
 			_themeName = "Theme3_Level";
 		}
 		load = false;
+        // A fail screen leaves time stopped; the wait below needs it running.
+        Time.timeScale = 1;
         // Waits 2 s before Update starts loading.
         Invoke("After", 2f);
     }

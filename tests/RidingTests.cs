@@ -58,7 +58,9 @@ public class RidingTests : GameTest
             foreach (var name in new[] { "Levelfailbg", "Levelfailbox", "Levelfailtitle", "LevelHome", "LevelMoregames", "LevelReplay" })
                 Gui(name, 1.5f, 0.5f, fail).color = new Color(1, 1, 1, 0);
             fail.AddComponent<Levelfail>();
+            Button("RETRY", 0.5f, 0.2f);
         }
+        else if (scene == "LoadingScene") Obj("Loader").AddComponent<LoadLevel>();
         else if (scene == "LevelComplete")
         {
             complete = Obj("LevelComplete").AddComponent<LevelComplete>();
@@ -412,6 +414,12 @@ public class RidingTests : GameTest
         Assert.Equal(0.25f, GameObject.Find("Levelfailbg").guiTexture.color.a, 3);
         Assert.Equal(0.42f, GameObject.Find("LevelReplay").transform.position.x, 3);
         Assert.Equal(0, Time.timeScale);
+
+        // RETRY goes through the loading scene back into the level, with time running again.
+        StaticVariables.menuLoaded = true;
+        ClickOn(GameObject.Find("RETRY").guiTexture);
+        EngineHost.Run(2.1f);
+        Assert.Equal("Theme1_Level1", Application.loadedLevelName);
         NoErrors();
     }
 
