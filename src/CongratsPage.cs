@@ -51,6 +51,7 @@ public class CongratsPage : MonoBehaviour {
 		iTween.MoveTo(moregames.gameObject,iTween.Hash("x",0.8,"y", 0.28,"time",0.5,"delay",1,"easetype","easeOutExpo"));
 		iTween.MoveTo(home.gameObject,iTween.Hash("x",0.13,"y", 0.83,"time",0.5,"delay",0.9,"easetype","easeOutExpo"));
 		iTween.MoveTo(GameObject.Find("watchvideo"),iTween.Hash("x",0.08,"time",0.5,"delay",0.9,"easetype","easeOutExpo"));
+		Invoke("callbutton1",0.5f);
 		Invoke("Now",1.0f);
 		timebonus=1000;
 		

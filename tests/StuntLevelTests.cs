@@ -231,6 +231,7 @@ public class StuntLevelTests : GameTest
         ClickOn(Tex("Next"));
         Assert.Equal("CongratsPage", Application.loadedLevelName);
         EngineHost.Run(1f);
+        Assert.Contains("Total Score                  1530", EngineHost.GuiTexts);
         ClickOn(Tex("Next"));
         Assert.Equal("Menu", Application.loadedLevelName);
         NoErrors();
