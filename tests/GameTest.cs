@@ -28,7 +28,7 @@ public abstract class GameTest
             field.SetValue(null, value is Array a ? a.Clone() : value is IList list ? Activator.CreateInstance(value.GetType(), list) : value);
     }
 
-    protected static GameObject Obj(string name, GameObject parent = null)
+    public static GameObject Obj(string name, GameObject parent = null)
     {
         var go = new GameObject(name);
         if (parent != null) go.transform.parent = parent.transform;
@@ -36,7 +36,7 @@ public abstract class GameTest
     }
 
     // A GUI texture centred on a viewport point, 100 by 50 pixels.
-    protected static GUITexture Gui(string name, float x, float y, GameObject parent = null)
+    public static GUITexture Gui(string name, float x, float y, GameObject parent = null)
     {
         var tex = Obj(name, parent).AddComponent<GUITexture>();
         tex.transform.position = new Vector3(x, y, 0);
@@ -44,7 +44,16 @@ public abstract class GameTest
         return tex;
     }
 
-    protected static GUIText Text(string name, GameObject parent = null) => Obj(name, parent).AddComponent<GUIText>();
+    public static GUIText Text(string name, GameObject parent = null) => Obj(name, parent).AddComponent<GUIText>();
+
+    // A button the engine sends OnMouseDown to: Menu3DButton hands its name on and pushes its body.
+    public static GUITexture Button(string name, float x, float y, GameObject parent = null)
+    {
+        var tex = Gui(name, x, y, parent);
+        tex.gameObject.AddComponent<Rigidbody>();
+        tex.gameObject.AddComponent<Menu3DButton>();
+        return tex;
+    }
 
     protected static Vector2 Centre(GUITexture tex)
     {

@@ -8,15 +8,6 @@ using Xunit;
 
 public class GarageAndStoreTests : GameTest
 {
-    // A button the engine sends OnMouseDown to: Menu3DButton hands its name on and pushes its body.
-    static GUITexture Button(string name, float x, float y, GameObject parent = null)
-    {
-        var tex = Gui(name, x, y, parent);
-        tex.gameObject.AddComponent<Menu3DButton>();
-        tex.gameObject.AddComponent<Rigidbody>();
-        return tex;
-    }
-
     static GameObject[] Row(string name, int count) => Enumerable.Range(0, count).Select(i => Obj(name + i)).ToArray();
 
     // The BikeSelection or CharacterSelection scene: the saved unlocks, the turntable and its buttons.

@@ -2,24 +2,10 @@
 // up, the results panel, and level pieces as prefabs.
 using System;
 using UnityEngine;
+using static GameTest;
 
 public static class Layouts
 {
-    static GameObject Obj(string name, GameObject parent = null)
-    {
-        var go = new GameObject(name);
-        if (parent != null) go.transform.parent = parent.transform;
-        return go;
-    }
-
-    public static GUITexture Gui(string name, float x, float y, GameObject parent = null)
-    {
-        var tex = Obj(name, parent).AddComponent<GUITexture>();
-        tex.transform.position = new Vector3(x, y, 0);
-        tex.pixelInset = new Rect(-40, -20, 80, 40);
-        return tex;
-    }
-
     // A piece of track: a prefab with a 2 by 1 box, loaded by its name.
     public static void Piece(string name)
     {

@@ -45,7 +45,7 @@ public class LevelMakingTests : GameTest
         var view = camera.AddComponent<MainView>();
         camera.AddComponent<RTCameraController>();
         view.NewlevelCompletesetup = Layouts.ResultsPanel().gameObject;
-        view.testRideBtn = Layouts.Gui("TestRide", 0.9f, 0.9f, Layouts.Group("Playarecontrols", "Undo"));
+        view.testRideBtn = Gui("TestRide", 0.9f, 0.9f, Layouts.Group("Playarecontrols", "Undo"));
         foreach (Transform control in Layouts.Group("Controls", "Accel", "Brake").transform) control.guiTexture.enabled = false;
         Gizmo();
         Layouts.Track();

@@ -6,15 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    // A menu button: a GUI texture that Menu3DButton hands to ClickEventManager and pushes.
-    static GUITexture Button(string name, float x, float y)
-    {
-        var tex = Gui(name, x, y);
-        tex.gameObject.AddComponent<Rigidbody>();
-        tex.gameObject.AddComponent<Menu3DButton>();
-        return tex;
-    }
-
     static GameObject MainCamera()
     {
         var camera = Obj("Main Camera");

@@ -74,14 +74,6 @@ public class RidingTests : GameTest
         }
     }
 
-    static GUITexture Button(string name, float x, float y, GameObject parent = null)
-    {
-        var button = Gui(name, x, y, parent);
-        button.gameObject.AddComponent<Menu3DButton>();
-        button.gameObject.AddComponent<Rigidbody>();
-        return button;
-    }
-
     void Level()
     {
         var camera = Obj("Main Camera");

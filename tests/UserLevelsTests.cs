@@ -20,11 +20,11 @@ public class UserLevelsTests : GameTest
         created.refObj = EngineHost.Prefab("CreatedTile", tile =>
         {
             var level = tile.AddComponent<prevCreated>();
-            level.playBtn = Layouts.Gui("Play", 0.2f, 0.6f, tile).gameObject;
-            level.editlvl = Layouts.Gui("Edit", 0.2f, 0.6f, tile).gameObject;
-            level.sharebtn = Layouts.Gui("Share", 0.2f, 0.45f, tile).gameObject;
+            level.playBtn = Gui("Play", 0.2f, 0.6f, tile).gameObject;
+            level.editlvl = Gui("Edit", 0.2f, 0.6f, tile).gameObject;
+            level.sharebtn = Gui("Share", 0.2f, 0.45f, tile).gameObject;
             level.published = Obj("Published", tile);
-            level.createlvlGui = Layouts.Gui("Thumbnail", 0.2f, 0.75f, tile);
+            level.createlvlGui = Gui("Thumbnail", 0.2f, 0.75f, tile);
             level.createdlvlcode = Obj("Code", tile).AddComponent<GUIText>();
             level.createdlvlcodetitle = Obj("Title", tile).AddComponent<GUIText>();
         });
@@ -34,8 +34,8 @@ public class UserLevelsTests : GameTest
         downloaded.refObj = EngineHost.Prefab("DownloadedTile", tile =>
         {
             var level = tile.AddComponent<prevDonloaded>();
-            level.playBtn = Layouts.Gui("Play", 0.3f, 0.3f, tile).gameObject;
-            level.myLvlGui = Layouts.Gui("Thumbnail", 0.3f, 0.15f, tile);
+            level.playBtn = Gui("Play", 0.3f, 0.3f, tile).gameObject;
+            level.myLvlGui = Gui("Thumbnail", 0.3f, 0.15f, tile);
             level.downloadlvlcodetext = Obj("Code", tile).AddComponent<GUIText>();
             level.downlocodetitle = Obj("Title", tile).AddComponent<GUIText>();
         });
@@ -53,7 +53,7 @@ public class UserLevelsTests : GameTest
         Layouts.Group("Controls", "Accel", "Brake");
         var fail = Obj("Levelfail");
         foreach (var name in new[] { "Levelfailbg", "Levelfailbox", "Levelfailtitle", "LevelHome", "LevelMoregames", "LevelReplay" })
-            Layouts.Gui(name, -1, 0.5f, fail);
+            Gui(name, -1, 0.5f, fail);
         fail.AddComponent<Levelfail>().enabled = false;
     }
 
@@ -254,7 +254,7 @@ public class UserLevelsTests : GameTest
                 t.levelName = Obj("Code", tile).AddComponent<GUIText>();
                 t.playerName = Obj("Author", tile).AddComponent<GUIText>();
                 t.playedCount = Obj("Plays", tile).AddComponent<GUIText>();
-                t.playBtn = Layouts.Gui("Play", 0.9f, 0.5f, tile);
+                t.playBtn = Gui("Play", 0.9f, 0.5f, tile);
                 t.allStars = new GUITexture[0];
             });
         }
