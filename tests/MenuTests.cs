@@ -6,14 +6,6 @@ using Xunit;
 
 public class MenuTests : GameTest
 {
-    static GameObject MainCamera()
-    {
-        var camera = Obj("Main Camera");
-        camera.tag = "MainCamera";
-        camera.AddComponent<Camera>();
-        return camera;
-    }
-
     static AudioSource Music()
     {
         var music = Obj("AudioSource");
@@ -84,7 +76,7 @@ public class MenuTests : GameTest
             EngineHost.SceneLoader = s =>
             {
                 if (s != "Menu") return;
-                MainCamera().AddComponent<NewMenu>();
+                Layouts.MainCamera("Main Camera").AddComponent<NewMenu>();
                 Music();
                 button = Button(name, 0.5f, 0.5f);
             };
@@ -106,7 +98,7 @@ public class MenuTests : GameTest
         var clip = new AudioClip();
         EngineHost.Build(() =>
         {
-            MainCamera().AddComponent<NewMenu>()._menuSound = clip;
+            Layouts.MainCamera("Main Camera").AddComponent<NewMenu>()._menuSound = clip;
             music = Music();
         });
         EngineHost.Step();
@@ -129,7 +121,7 @@ public class MenuTests : GameTest
             var path = Obj("Path").AddComponent<iTweenPath>();
             path.pathName = "CamPath";
             path.nodes.AddRange(new[] { new Vector3(0, 10, -30), new Vector3(0, 5, -20), new Vector3(0, 2, -10) });
-            flight = MainCamera().AddComponent<MenuCameraMove>();
+            flight = Layouts.MainCamera("Main Camera").AddComponent<MenuCameraMove>();
             flight._target = Obj("Target").transform;
             flight._title = Obj("Title");
             flight._title3D = Obj("Title3D");
@@ -166,7 +158,7 @@ public class MenuTests : GameTest
         EngineHost.SceneLoader = s =>
         {
             if (s != "ThemeSelection") return;
-            themes = MainCamera().AddComponent<WorldThemeSelction>();
+            themes = Layouts.MainCamera("Main Camera").AddComponent<WorldThemeSelction>();
             Obj("Bats", themes.gameObject).AddComponent<ParticleSystem>();
             themes._themeNames = new[] { Gui("Night", 0.5f, 0.8f), Gui("Ice", 0.5f, 0.8f), Gui("Desert", 0.5f, 0.8f) };
             themes._next = next = Button("NEXT", 0.9f, 0.5f);
