@@ -161,9 +161,9 @@ namespace UnityEngine
 
         public static void print(object message) => Debug.Log(message);
 
-        public Coroutine StartCoroutine(IEnumerator routine) => Runtime.StartCoroutine(this, routine, null);
+        public Coroutine StartCoroutine(IEnumerator routine) => Runtime.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) =>
-            Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, null, false), methodName);
+            Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, null, false));
 
         public void Invoke(string methodName, float time) => Runtime.invokes.Add(new Runtime.Invocation(this, methodName, time, -1));
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
