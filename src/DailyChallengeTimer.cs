@@ -1,7 +1,8 @@
 /*
  * Decides whether a new daily challenge may start and how long until the next one.
  * validateDailyChallange seeds any missing PlayerPrefs keys with 0. When a new day has come, it
- * records the current hour and day. It then works out remainingTime in hours from the stored hour.
+ * records the current hour and day and puts daily mode on. It then works out remainingTime in hours
+ * from the stored hour.
  */
 using System;
 using UnityEngine;
@@ -45,6 +46,7 @@ public class DailyChallengeTimer : MonoBehaviour {
             {
                     PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour);
                     Debug.Log("You Can play it");
+                    Menu.Isdialymode = true;
                     PlayerPrefs.SetInt("dailyDay", DateTime.Now.Day);
                     PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Month);
             }
@@ -52,6 +54,7 @@ public class DailyChallengeTimer : MonoBehaviour {
             {
                 PlayerPrefs.SetInt("dailyTime", DateTime.Now.Hour);
                 Debug.Log("You Can play it day is more");
+                Menu.Isdialymode = true;
                 PlayerPrefs.SetInt("dailyDay", DateTime.Now.Day);
                 PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Month);
             }

@@ -1,9 +1,26 @@
 /*
- * Whether the bike has reached the finish, shared through a static field.
+ * The finish of a stunt level. When the bike reaches it (BodyTriggerCs.finish) the level is
+ * finished: isfinished flies the camera to the finish and stops the clock, and three seconds later
+ * the results scene loads.
  */
 using UnityEngine;
 
 public class Finishblast : MonoBehaviour {
 
 	public static bool isfinished;
+
+	void Start () {
+		isfinished = false;
+	}
+
+	void Update () {
+		if (BodyTriggerCs.finish && !isfinished) {
+			isfinished = true;
+			Invoke ("Results", 3f);
+		}
+	}
+
+	void Results () {
+		Application.LoadLevel ("NormalLevelCompleted");
+	}
 }

@@ -22,8 +22,12 @@ public class UpgradePageNew : MonoBehaviour {
 	public GameObject PantsAndBtns;
 	public GameObject PacksAndBtns;
 
+	// Where the Play button stands on the page; Back moves it away.
+	float playY;
+
 	// Use this for initialization
 	void Start () {
+		playY = GameObject.Find ("upgradePlay").transform.position.y;
 		
 		iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
 		iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
@@ -408,6 +412,10 @@ public class UpgradePageNew : MonoBehaviour {
 			if (GameObject.Find("Level"+i).guiTexture.GetScreenRect().Contains(position))
 			{                        
 				print("this is level btn"+i);
+				// The chosen level is the one Play loads; the page and its Play button come back up.
+				Menu.Levelnumber = i;
+				Menu_Vallavex.upgradePageUp();
+				iTween.MoveTo(GameObject.Find ("upgradePlay"), iTween.Hash("y", playY, "time", 0.8, "delay", 0.15,"easeType","easeOutExpo"));
 			}
 			
 		}

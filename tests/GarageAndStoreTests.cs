@@ -95,31 +95,7 @@ public class GarageAndStoreTests : GameTest
     public void UpgradePageChoosesACategoryAndPagesThroughIt()
     {
         UpgradePageNew page = null;
-        EngineHost.Build(() =>
-        {
-            page = Obj("UpgradePage").AddComponent<UpgradePageNew>();
-            page.chooseBike = Gui("chooseBike", 0.1f, 0.9f);
-            page.ChooseHelmat = Gui("ChooseHelmat", 0.3f, 0.9f);
-            page.chooseJacket = Gui("chooseJacket", 0.5f, 0.9f);
-            page.choosePants = Gui("choosePants", 0.7f, 0.9f);
-            page.choosePacks = Gui("choosePacks", 0.9f, 0.9f);
-            page.allBikesIn = Obj("allBikesIn"); page.allHelmatsIn = Obj("allHelmatsIn");
-            page.allJacketsIn = Obj("allJacketsIn"); page.allpantsIn = Obj("allpantsIn"); page.allPacksIn = Obj("allPacksIn");
-            page.BikesAndBtns = Obj("BikesAndBtns"); page.HelmatsAndBtns = Obj("HelmatsAndBtns");
-            page.JacketsAndBtns = Obj("JacketsAndBtns"); page.PantsAndBtns = Obj("PantsAndBtns"); page.PacksAndBtns = Obj("PacksAndBtns");
-            string[] kinds = { "Bike", "Helmat", "Jacket", "Pant", "Packs" };
-            for (int i = 0; i < kinds.Length; i++)
-            {
-                Gui("nextUpgrade" + kinds[i], 0.1f + 0.2f * i, 0.6f);
-                Gui("prevUpgrade" + kinds[i], 0.1f + 0.2f * i, 0.45f);
-            }
-            for (int i = 1; i < 14; i++) Gui("Level" + i, -5f, 0f);
-            Gui("backUpgradePage", 0.05f, 0.05f);
-            Gui("upgradePlay", 0.95f, 0.05f);
-            Gui("Buy", 0.5f, 0.2f).texture = Resources.Load("Buy") as Texture2D;
-            Text("Cost").text = "500";
-            Obj("Bikedetails");
-        });
+        EngineHost.Build(() => page = Layouts.UpgradePage());
         EngineHost.Run(0.6f);
         Assert.Equal(1f, page.chooseBike.color.a);
         Assert.Equal(-0.17f, page.BikesAndBtns.transform.localPosition.y, 3);

@@ -42,6 +42,35 @@ public static class Layouts
         return camera;
     }
 
+    // The upgrade page: its choose buttons, the pages of bikes, helmets, jackets, pants and packs,
+    // their next/previous buttons, the level buttons, Back, Play, Buy and Cost.
+    public static UpgradePageNew UpgradePage()
+    {
+        var page = Obj("UpgradePage").AddComponent<UpgradePageNew>();
+        page.chooseBike = Gui("chooseBike", 0.1f, 0.9f);
+        page.ChooseHelmat = Gui("ChooseHelmat", 0.3f, 0.9f);
+        page.chooseJacket = Gui("chooseJacket", 0.5f, 0.9f);
+        page.choosePants = Gui("choosePants", 0.7f, 0.9f);
+        page.choosePacks = Gui("choosePacks", 0.9f, 0.9f);
+        page.allBikesIn = Obj("allBikesIn"); page.allHelmatsIn = Obj("allHelmatsIn");
+        page.allJacketsIn = Obj("allJacketsIn"); page.allpantsIn = Obj("allpantsIn"); page.allPacksIn = Obj("allPacksIn");
+        page.BikesAndBtns = Obj("BikesAndBtns"); page.HelmatsAndBtns = Obj("HelmatsAndBtns");
+        page.JacketsAndBtns = Obj("JacketsAndBtns"); page.PantsAndBtns = Obj("PantsAndBtns"); page.PacksAndBtns = Obj("PacksAndBtns");
+        string[] kinds = { "Bike", "Helmat", "Jacket", "Pant", "Packs" };
+        for (int i = 0; i < kinds.Length; i++)
+        {
+            Gui("nextUpgrade" + kinds[i], 0.1f + 0.2f * i, 0.6f);
+            Gui("prevUpgrade" + kinds[i], 0.1f + 0.2f * i, 0.45f);
+        }
+        for (int i = 1; i < 14; i++) Gui("Level" + i, 0.07f * i, 0.3f);
+        Gui("backUpgradePage", 0.05f, 0.05f);
+        Gui("upgradePlay", 0.95f, 0.05f);
+        Gui("Buy", 0.5f, 0.2f).texture = Resources.Load("Buy") as Texture2D;
+        Text("Cost").text = "500";
+        Obj("Bikedetails");
+        return page;
+    }
+
     public static GameObject Group(string name, params string[] children)
     {
         var group = Obj(name);
@@ -60,11 +89,12 @@ public static class Layouts
         Obj("Leveltarget").AddComponent<AudioSource>();
     }
 
-    // The bike a test ride or a user level spawns, with the body that meets the triggers.
+    // The stunt bike that levels and test rides spawn, with the body that meets the triggers.
     public static void Bike()
     {
         EngineHost.Prefab("MainBike", root =>
         {
+            root.AddComponent<Motorcycle_Controller>();
             var body = Obj("body", root);
             body.AddComponent<BoxCollider>();
             body.AddComponent<BodyTriggerCs>();

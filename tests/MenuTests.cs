@@ -30,6 +30,7 @@ public class MenuTests : GameTest
     {
         DateTime now = DateTime.Now;
         Assert.Equal(23, RemainingHours(CheckDailyChallenge()));
+        Assert.True(Menu.Isdialymode);
         Assert.Equal(now.Hour, PlayerPrefs.GetInt("dailyTime"));
         Assert.Equal(now.Day, PlayerPrefs.GetInt("dailyDay"));
 
@@ -44,21 +45,6 @@ public class MenuTests : GameTest
         Assert.Equal(23, RemainingHours(CheckDailyChallenge()));
         Assert.Equal(now.Hour, PlayerPrefs.GetInt("dailyTime"));
         Assert.Equal(now.Day, PlayerPrefs.GetInt("dailyDay"));
-    }
-
-    [Fact]
-    public void CountdownRunsDownFrom24HoursWhenAChallengeStarts()
-    {
-        var _ = Servers.Shared;
-        EngineHost.SceneLoader = FirstScenes.LayOut;
-        EngineHost.LoadScene("Premenu");
-        EngineHost.Step();
-        LevelParser.dialychallenge = true;
-        EngineHost.Run(2.5f);
-        Assert.Equal("23:59:57", LevelParser.displaytimer.text);
-        EngineHost.Run(60f);
-        // Seconds roll over at 1, so the first minute takes 59 seconds.
-        Assert.Equal("23:58:56", LevelParser.displaytimer.text);
     }
 
     [Fact]

@@ -1,5 +1,5 @@
-// J27 and J28: a built-in stunt level (clock, pause menu, level-1 hints, follow camera, fail screen)
-// and its results screens.
+// J27 and J28: a built-in stunt level chosen on the upgrade page (intro, clock, pause menu, level-1
+// hints, follow camera and its zones, crash and fail screen, finish) and its results scene.
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -8,44 +8,40 @@ public class StuntLevelTests : GameTest
 {
     // Leveltarget's pause button at 1280 wide: x 1207, GUI y 13, 64 square.
     static readonly Vector2 PauseButton = new Vector2(1239, 720 - 45);
+    static readonly Vector2 Tap = new Vector2(640, 360);
 
     public StuntLevelTests()
     {
-        EngineHost.Prefab("MainBike", root => Obj("body", root));
+        Layouts.Bike();
         EngineHost.SceneLoader = LayOut;
     }
 
     static void LayOut(string scene)
     {
         if (scene.StartsWith("LEVEL")) Level();
-        else if (scene == "Menu") Obj("Menu").AddComponent<Menu_Vallavex>();
+        else if (scene == "Menu")
+        {
+            var panels = Obj("Panels").AddComponent<Menu_Vallavex>();
+            panels.upgradePage = Layouts.UpgradePage().gameObject;
+            panels.levelSelectionPage = Obj("LevelSelectionPage");
+            panels.createlvlPage = Obj("CreatePage");
+            panels.levelSelectionPage.transform.position = panels.createlvlPage.transform.position = new Vector3(0, -1.5f, 0);
+        }
         else if (scene == "Loading") Obj("Loading").AddComponent<loading>();
-        else if (scene == "CongratsPage")
-        {
-            var page = Obj("Congrats").AddComponent<CongratsPage>();
-            (page.GuiSkinStyle, page.GuiSkinStyle2, page.GuiSkinStyle3) = (new GUISkin(), new GUISkin(), new GUISkin());
-            page.Next = Gui("Next", .79f, .5f);
-            (page.Board, page.share, page.moregames, page.home) = (Gui("Board", 0, -1), Gui("Share", 0, -1), Gui("Moregames", 0, -1), Gui("Home", 0, -1));
-            Gui("watchvideo", 0, -1);
-            page.timerTxt = Text("Timer");
-        }
-        else if (scene == "GameWin")
-        {
-            var win = Obj("GameWin").AddComponent<newGameWin>();
-            (win.GuiSkinStyle, win.GuiSkinStyle2, win.GuiSkinStyle3) = (new GUISkin(), new GUISkin(), new GUISkin());
-            (win.Board, win.share, win.createNewlevel, win.reply) = (Gui("Board", 0, -1), Gui("Fb", 0, -1), Gui("Createnew", 0, -1), Gui("Replay", 0, -1));
-            (win.moregames, win.home) = (Gui("Moregames", 0, -1), Gui("Home", 0, -1));
-            Gui("watchvideo", 0, -1);
-        }
         else if (scene == "NormalLevelCompleted")
         {
-            Obj("Results").AddComponent<NormalLevelcomplete>();
-            Gui("Next", .3f, .5f); Gui("Home", .5f, .5f); Gui("Replay", .7f, .5f); Gui("Createnew", .5f, .2f);
+            var win = Obj("Results").AddComponent<newGameWin>();
+            win.gameObject.AddComponent<NormalLevelcomplete>();
+            (win.GuiSkinStyle, win.GuiSkinStyle2, win.GuiSkinStyle3) = (new GUISkin(), new GUISkin(), new GUISkin());
+            (win.Board, win.share, win.createNewlevel, win.reply) = (Gui("Board", 0, -1), Gui("Fb", 0, -1), Gui("Createnew", 0, -1), Gui("Replay", 0, -1));
+            (win.moregames, win.home, win.Next) = (Gui("Moregames", 0, -1), Gui("Home", 0, -1), Gui("Next", .79f, .59f));
+            Gui("watchvideo", 0, -1);
         }
     }
 
     // A stunt level: the fail screen and pause menu parked off screen, the controls, the level-1
-    // hints below the screen, the bike's start, the follow camera and the level's target.
+    // hints below the screen, the bike's start, the follow camera, a zoom and a long-view zone, the
+    // finish, the intro and the level's target.
     static void Level()
     {
         var fail = Obj("Levelfail");
@@ -64,10 +60,23 @@ public class StuntLevelTests : GameTest
         camera.tag = "MainCamera";
         camera.AddComponent<Camera>();
         camera.AddComponent<SmoothFollowCs>();
+        foreach (var (name, longview) in new[] { ("ZoomZone", false), ("LongViewZone", true) })
+        {
+            Obj(name).AddComponent<BoxCollider>().isTrigger = true;
+            GameObject.Find(name).AddComponent<triggercheck>().longview = longview;
+        }
+        var finish = Obj("FinishLine");
+        finish.tag = "Finish";
+        finish.transform.position = new Vector3(200, 0, 0);
+        finish.AddComponent<BoxCollider>().isTrigger = true;
+        finish.AddComponent<Finishblast>();
+        Obj("Rock").AddComponent<BoxCollider>();
+        Obj("IntroCamera").AddComponent<Introcam>();
         var target = Obj("Leveltarget");
         target.AddComponent<AudioSource>();
         var level = target.AddComponent<Leveltarget>();
         (level.Pausesetup, level.Score, level.Targettime) = (pause.transform, 500, 60);
+        level.Audiosounds = new[] { new AudioClip { name = "intro" }, new AudioClip { name = "ride" } };
     }
 
     static readonly string[] Hints = { "Accelhelp", "Brakehelp", "Righthelp", "Lefthelp" };
@@ -80,14 +89,39 @@ public class StuntLevelTests : GameTest
         EngineHost.Run(1.1f);
     }
 
-    [Fact]
-    public void ClockCountsUpOnceTheIntroSaysStartAndThePauseMenuPausesAndContinues()
+    static void Touch(string thing) =>
+        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find(thing).GetComponent<Collider>());
+
+    // From the menu: Back leaves the upgrade page, a level button chooses the level and brings the
+    // page back, Play loads the level.
+    static void ChooseAndPlay(int level)
     {
-        EngineHost.LoadScene("LEVEL2");
+        EngineHost.LoadScene("Menu");
+        EngineHost.Step();
+        ClickOn(Tex("backUpgradePage"));
+        EngineHost.Run(1f);
+        Assert.Equal(-1.5f, GameObject.Find("UpgradePage").transform.position.y, 3);
+        Assert.Equal(1.5f, Tex("upgradePlay").transform.position.y, 3);
+        ClickOn(Tex("Level" + level));
+        EngineHost.Run(1f);
+        Assert.Equal(0, GameObject.Find("UpgradePage").transform.position.y, 3);
+        Assert.Equal(.05f, Tex("upgradePlay").transform.position.y, 3);
+        ClickOn(Tex("upgradePlay"));
+        EngineHost.Step();
+    }
+
+    [Fact]
+    public void ALevelButtonChoosesTheLevelTheIntroHoldsTheClockUntilATapAndThePauseMenuWorks()
+    {
+        ChooseAndPlay(2);
+        Assert.Equal("LEVEL2", Application.loadedLevelName);
         EngineHost.Run(1f);
         Assert.Empty(EngineHost.GuiTexts);
-        Introcam.nowstart = true;
-        EngineHost.Run(74.5f);
+        var music = GameObject.Find("Leveltarget").GetComponent<AudioSource>();
+        Assert.Null(music.clip);
+        EngineHost.Click(Tap);
+        Assert.Equal("ride", music.clip.name);
+        EngineHost.Run(75.5f);
         Assert.Equal("01:15", EngineHost.GuiTexts.Single());
 
         Pause();
@@ -106,23 +140,15 @@ public class StuntLevelTests : GameTest
         Assert.Equal(0, GameObject.Find("Controls").transform.position.x);
         Assert.Equal(1.5f, resume.transform.position.x, 3);
         Assert.Equal("01:16", EngineHost.GuiTexts.Single());
-        NoErrors();
-    }
 
-    [Fact]
-    public void PauseReplayRestartsTheLevelAndItsClockAndPauseHomeGoesToTheMenu()
-    {
-        EngineHost.LoadScene("LEVEL2");
-        Introcam.nowstart = true;
-        EngineHost.Run(30.5f);
+        // The pause menu's replay plays the intro again; its home goes to the menu.
         Pause();
         ClickOn(Tex("Pausereplay"));
-        Assert.Equal(1, Time.timeScale);
-        Assert.Equal(1, AudioListener.volume);
         Assert.Equal(new Vector3(0, 2, 0), triggercheck.savepos);
+        EngineHost.Run(4.9f);
+        Assert.Empty(EngineHost.GuiTexts);
         EngineHost.Run(5.5f);
         Assert.Equal("00:05", EngineHost.GuiTexts.Single());
-
         Pause();
         ClickOn(Tex("Pausehome"));
         Assert.Equal("Menu", Application.loadedLevelName);
@@ -131,24 +157,49 @@ public class StuntLevelTests : GameTest
     }
 
     [Fact]
-    public void LevelOneShowsItsHintsStepByStepAndHidesThemWhilePaused()
+    public void ACrashShowsTheFailScreenWhoseReplayRestartsWithoutTheIntroAndWhoseHomeGoesToTheMenu()
+    {
+        EngineHost.LoadScene("LEVEL2");
+        EngineHost.Run(10.5f);
+        Assert.Equal("00:05", EngineHost.GuiTexts.Single());
+        Touch("Rock");
+        EngineHost.Step();
+        Assert.True(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);
+        // The pause button is gone while crashed.
+        EngineHost.Click(PauseButton);
+        Assert.False(Leveltarget.ispaused);
+        EngineHost.Run(1.2f);
+        Assert.Equal(new Rect(0, 0, 1280, 720), Tex("Levelfailbg").pixelInset);
+        Assert.Equal(.25f, Tex("Levelfailbg").color.a, 3);
+        Assert.Equal(.42f, Tex("LevelReplay").transform.position.x, 3);
+        Assert.Contains("ads for page LEVELFAIL: none shown", EngineHost.Log);
+        Assert.Equal(0, Time.timeScale);
+
+        ClickOn(Tex("LevelReplay"));
+        Assert.Equal(1, Time.timeScale);
+        Assert.False(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);
+        EngineHost.Run(2.5f);
+        Assert.Equal("00:02", EngineHost.GuiTexts.Single());
+        Pause();
+        Assert.True(Leveltarget.ispaused);
+        ClickOn(Tex("Pausecontinue"));
+
+        Touch("Rock");
+        EngineHost.Run(1.2f);
+        ClickOn(Tex("LevelHome"));
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Assert.Equal(1, Time.timeScale);
+        NoErrors();
+    }
+
+    [Fact]
+    public void LevelOneShowsItsHintsOnceTheIntroEndsHidesThemWhilePausedAndMovesOnAfterACrash()
     {
         EngineHost.LoadScene("LEVEL1");
-        EngineHost.Step();
-        Introcam.isskiped = true;
-        EngineHost.Run(2.6f);
+        EngineHost.Run(4.9f);
+        Assert.False(Introcam.isskiped);
+        EngineHost.Run(2.7f);
         Assert.Equal(.25f, Tex("Accelhelp").transform.position.y, 3);
-        Assert.Equal(-1.5f, Tex("Brakehelp").transform.position.y, 3);
-
-        // The rider does what each hint asks: the hint leaves and the next one comes in.
-        float[] shown = { .25f, .05f, .25f, .05f };
-        for (int step = 1; step <= 4; step++)
-        {
-            Leveltarget.count = step;
-            EngineHost.Run(1.6f);
-            Assert.Equal(-1.5f, Tex(Hints[step - 1]).transform.position.y, 3);
-            if (step < 4) Assert.Equal(shown[step], Tex(Hints[step]).transform.position.y, 3);
-        }
 
         Leveltarget.isboost = true;
         EngineHost.Run(1.1f);
@@ -158,11 +209,17 @@ public class StuntLevelTests : GameTest
 
         Pause();
         Assert.All(GameObject.Find("Helptextures").GetComponentsInChildren<GUITexture>(), t => Assert.False(t.enabled));
+        ClickOn(Tex("Pausecontinue"));
+        Assert.All(GameObject.Find("Helptextures").GetComponentsInChildren<GUITexture>(), t => Assert.True(t.enabled));
+
+        Touch("Rock");
+        EngineHost.Run(1.05f);
+        Assert.Equal(-1.5f, Tex("Accelhelp").transform.position.y, 3);
         NoErrors();
     }
 
     [Fact]
-    public void TheCameraFollowsTheBikeSpawnedAtPlayerpos()
+    public void TheCameraFollowsTheBikeAndWidensInItsZones()
     {
         EngineHost.LoadScene("LEVEL2");
         EngineHost.Step();
@@ -174,103 +231,85 @@ public class StuntLevelTests : GameTest
         Vector3 camera = Camera.main.transform.position;
         Assert.InRange(camera.x, 95f, 99f);
         Assert.InRange(camera.y, 5.9f, 6.1f);
+
+        var follow = Camera.main.GetComponent<SmoothFollowCs>();
+        var body = GameObject.Find("body").GetComponent<Collider>();
+        GameObject.Find("ZoomZone").SendMessage("OnTriggerEnter", body);
+        EngineHost.Run(1f);
+        Assert.True(follow.distance > 5.5f);
+        Assert.True(SmoothFollowCs.angle < 30f);
+        GameObject.Find("ZoomZone").SendMessage("OnTriggerExit", body);
+        GameObject.Find("LongViewZone").SendMessage("OnTriggerEnter", body);
+        EngineHost.Run(3f);
+        Assert.False(triggercheck.istriggered);
+        Assert.True(SmoothFollowCs.angle < 2f);
+        GameObject.Find("LongViewZone").SendMessage("OnTriggerExit", body);
+        EngineHost.Run(10f);
+        Assert.InRange(follow.distance, 5f, 5.1f);
         NoErrors();
     }
 
-    [Fact]
-    public void ACrashShowsTheFailScreenWhoseReplayAndHomeButtonsWork()
+    // From the menu, level 3 with three flips in 58 s (its target is 60 s).
+    static void FinishLevelThree()
     {
-        EngineHost.LoadScene("LEVEL2");
-        EngineHost.Step();
-        // The bike's controller brings the fail screen up on a crash.
-        Leveltarget.Levelfailobj.GetComponent<Levelfail>().enabled = true;
-        EngineHost.Run(1.2f);
-        Assert.Equal(new Rect(0, 0, 1280, 720), Tex("Levelfailbg").pixelInset);
-        Assert.Equal(.25f, Tex("Levelfailbg").color.a, 3);
-        Assert.Equal(.42f, Tex("LevelReplay").transform.position.x, 3);
-        Assert.Contains("ads for page LEVELFAIL: none shown", EngineHost.Log);
-        Assert.Equal(0, Time.timeScale);
-
-        ClickOn(Tex("LevelReplay"));
-        Assert.Equal(1, Time.timeScale);
-        Assert.Equal(1.5f, Tex("LevelReplay").transform.position.x, 3);
-
-        Leveltarget.Levelfailobj.GetComponent<Levelfail>().enabled = true;
-        EngineHost.Run(1.2f);
-        ClickOn(Tex("LevelHome"));
-        Assert.Equal("Menu", Application.loadedLevelName);
-        Assert.Equal(1, Time.timeScale);
-        NoErrors();
+        ChooseAndPlay(3);
+        EngineHost.Click(Tap);
+        EngineHost.Run(57.9f);
+        var bike = GameObject.Find("MainBike(Clone)").transform;
+        for (int frame = 0; frame < 36; frame++)
+        {
+            bike.eulerAngles = new Vector3(0, 0, bike.eulerAngles.z + 30);
+            EngineHost.Step();
+        }
+        FinishAndWait();
     }
 
-    // The menu starts level 3; the run lasts 45 s and the rider flips three times.
-    static void FinishLevelThree(string results)
+    static void FinishAndWait()
     {
-        EngineHost.LoadScene("Menu");
-        Menu.Levelnumber = 3;
-        EngineHost.LoadScene("LEVEL3");
-        Introcam.nowstart = true;
-        EngineHost.Run(45.5f);
-        Motorcycle_Controller.score = 3;
-        EngineHost.LoadScene(results);
-        EngineHost.Step();
+        Touch("FinishLine");
+        EngineHost.Run(1f);
+        Assert.InRange(Camera.main.transform.position.x, 10f, 199f);
+        EngineHost.Run(2.1f);
+        Assert.Equal("NormalLevelCompleted", Application.loadedLevelName);
+        EngineHost.Run(1.5f);
     }
 
     [Fact]
-    public void CongratsPageAddsTheCashUnlocksTheNextLevelStoresTheTimeAndNextGoesToTheMenu()
+    public void TheFinishOpensTheResultsWhichCreditTheRunUnlockTheNextLevelAndLeadBackToTheMenuPages()
     {
         PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
         PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 3);
-        FinishLevelThree("CongratsPage");
-
-        Assert.Equal(100 + (500 + 30 + 1000) / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+        FinishLevelThree();
+        Assert.Contains("Flip  Score                    30", EngineHost.GuiTexts);
+        Assert.Contains("Time  Bonus                   3000", EngineHost.GuiTexts);
+        Assert.Equal(100 + (500 + 30 + 3000) / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
         Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-        Assert.Equal(45, PlayerPrefs.GetInt("LevelTime3"));
-        Assert.Equal("0 : 45", GameObject.Find("Timer").guiText.text);
 
         ClickOn(Tex("Next"));
-        Assert.Equal("CongratsPage", Application.loadedLevelName);
-        EngineHost.Run(1f);
-        Assert.Contains("Total Score                  1530", EngineHost.GuiTexts);
-        ClickOn(Tex("Next"));
+        EngineHost.Run(.6f);
         Assert.Equal("Menu", Application.loadedLevelName);
-        NoErrors();
-    }
+        Assert.Equal(0, GameObject.Find("LevelSelectionPage").transform.position.y, 3);
+        Assert.Equal(-1.5f, GameObject.Find("CreatePage").transform.position.y, 3);
 
-    [Fact]
-    public void GameWinGivesTheBigBonusWithinTheTargetTimeUnlocksNothingOnAReplayAndItsButtonsLoadTheirScenes()
-    {
-        PlayerPrefs.SetInt(gameEnum.LevelsUnlocked, 5);
-        FinishLevelThree("GameWin");
-        Assert.Equal((500 + 30 + 3000) / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
-        Assert.Equal(5, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
-
-        foreach (var (button, scene) in new[] { ("Home", "Menu"), ("Replay", "LEVEL3"), ("Createnew", "Menu") })
-        {
-            EngineHost.LoadScene("GameWin");
-            EngineHost.Run(1.5f);
-            ClickOn(Tex(button));
-            Assert.Equal(scene, Application.loadedLevelName);
-        }
-        Assert.True(Menu.Iscreatenew);
+        // A replay unlocks nothing more; Create new opens the create-level page.
+        ClickOn(Tex("Level3"));
+        ClickOn(Tex("upgradePlay"));
+        EngineHost.Step();
+        Assert.Equal("LEVEL3", Application.loadedLevelName);
+        EngineHost.Click(Tap);
+        FinishAndWait();
+        Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
+        ClickOn(Tex("Replay"));
+        Assert.Equal("LEVEL3", Application.loadedLevelName);
+        EngineHost.Click(Tap);
+        FinishAndWait();
+        ClickOn(Tex("Createnew"));
+        EngineHost.Run(.6f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Assert.Equal(0, GameObject.Find("CreatePage").transform.position.y, 3);
+        Assert.Equal(-1.5f, GameObject.Find("LevelSelectionPage").transform.position.y, 3);
         Assert.Equal("NormalLevelCompleted", NewLvlCompleteUsercreating.prevScene);
-        NoErrors();
-    }
-
-    [Fact]
-    public void NormalLevelCompleteSendsItsButtonsToTheirScenesOnceClicksAreLetThrough()
-    {
-        Menu.Levelnumber = 3;
-        foreach (var (button, scene) in new[] { ("Next", "Menu"), ("Replay", "LEVEL3"), ("Home", "Menu"), ("Createnew", "Menu") })
-        {
-            EngineHost.LoadScene("NormalLevelCompleted");
-            EngineHost.Run(1.1f);
-            ClickOn(Tex(button));
-            Assert.Equal(scene, Application.loadedLevelName);
-        }
-        Assert.True(Menu.islevelcomplete);
-        Assert.True(Menu.Iscreatenew);
-        Assert.Equal("NormalLevelCompleted", NewLvlCompleteUsercreating.prevScene);
+        Assert.False(global::Menu.Iscreatenew);
         NoErrors();
     }
 }

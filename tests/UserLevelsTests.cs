@@ -79,13 +79,14 @@ public class UserLevelsTests : GameTest
     }
 
     // The first scene, then the level with this code, downloaded and laid out.
-    static void Play(string code)
+    static void Play(string code, System.Action<string> scenes = null)
     {
         Prefabs();
-        Layouts.Boot(Scenes, "Menu");
+        Layouts.Boot(scenes ?? Scenes, "Menu");
         LevelParser.mee.skybox = Enumerable.Range(0, 5).Select(i => EngineHost.NewMaterial("Sky" + i)).ToArray();
         LevelParser.mee.getLevelDataAt(code, false);
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
+        EngineHost.Step();
         EngineHost.Step();
     }
 
@@ -210,7 +211,7 @@ public class UserLevelsTests : GameTest
     }
 
     [Fact]
-    public void ACrashOpensTheFailScreenAndADailyChallengeFinishOpensItsPage()
+    public void ACrashOpensTheFailScreen()
     {
         ServerWith("345678", Level);
         Play("345678");
@@ -223,16 +224,52 @@ public class UserLevelsTests : GameTest
         Assert.Equal(0.42f, GameObject.Find("LevelHome").transform.position.x, 3);
         Assert.Equal(1280, GameObject.Find("Levelfailbg").guiTexture.pixelInset.width);
         Assert.Equal(0, Time.timeScale);
+        NoErrors();
+    }
 
-        Time.timeScale = 1;
-        Motorcycle_Controller.crash = false;
-        global::Menu.Isdialymode = true;
-        EngineHost.LoadScene("LEVEL_USERS");
-        EngineHost.Step();
+    // J2: the menu finds a new daily challenge; the next user level finished is that challenge.
+    [Fact]
+    public void ANewDailyChallengeMakesTheNextFinishItsPageWhichEndsItAndRestartsTheCountdown()
+    {
+        ServerWith("456789", Level);
+        PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
+        Play("456789", s =>
+        {
+            Scenes(s);
+            if (s == "Menu") Obj("Daily").AddComponent<DailyChallengeTimer>();
+            if (s != "Userlevelcomplete") return;
+            var page = Obj("Congrats").AddComponent<CongratsPage>();
+            (page.GuiSkinStyle, page.GuiSkinStyle2, page.GuiSkinStyle3) = (new GUISkin(), new GUISkin(), new GUISkin());
+            page.Next = Gui("Next", -1, .5f);
+            (page.Board, page.share, page.moregames, page.home) = (Gui("Board", 0, -1), Gui("Share", 0, -1), Gui("Moregames", 0, -1), Gui("Home", 0, -1));
+            Gui("watchvideo", 0, -1);
+            page.timerTxt = Text("Timer");
+        });
         Finish();
         EngineHost.Run(3.1f);
         Assert.Equal("Userlevelcomplete", Application.loadedLevelName);
         Assert.True(Level_User.Isdailychallenge);
+        EngineHost.Run(2.5f);
+        Assert.Equal("23:59:57", LevelParser.displaytimer.text);
+        Assert.Equal(100 + 1000 / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
+        Assert.Contains("Time  Bonus                   1000", EngineHost.GuiTexts);
+
+        // The same day the menu finds no new challenge: the next finish opens the usual results.
+        ClickOn(GameObject.Find("Next").guiTexture);
+        EngineHost.Step();
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Assert.Contains("No you cant", EngineHost.Log);
+        LevelParser.mee.getLevelDataAt("456789", false);
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
+        EngineHost.Run(0.04f);
+        Finish();
+        EngineHost.Run(3.1f);
+        Assert.Equal("LEVEL_USERS", Application.loadedLevelName);
+        Assert.True(GameObject.Find("Setup").GetComponent<Crashsetup>().NewlevelCompletesetup.activeSelf);
+        // Seconds roll over at 1, so the countdown's first minute took 59 seconds.
+        EngineHost.Run(60f);
+        Assert.StartsWith("23:58:", LevelParser.displaytimer.text);
+        NoErrors();
     }
 
     [Fact]
