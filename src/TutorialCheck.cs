@@ -1,5 +1,7 @@
 /*
- * Marks the scene as being in tutorial mode and resets the help step counter when it starts.
+ * Marks the scene as being in tutorial mode and resets the help step counter when it starts. A tap
+ * on the popup turns the pages that wait for no placement (the intro, step 4 and steps 9 to 11) and
+ * shows the next one; RTController and RTCameraController move the other steps on, up to step 12.
  */
 using UnityEngine;
 
@@ -44,6 +46,9 @@ public class TutorialCheck : MonoBehaviour {
 	}
 	
 	void Update () {
-	      
+		if(Input.GetMouseButtonDown(0) && MainPopUp.HitTest(Input.mousePosition) && (HelpCount == 0 || HelpCount == 4 || (HelpCount >= 9 && HelpCount < 12))){
+			HelpCount ++;
+			MainPopUp.texture = allTextures[HelpCount];
+		}
 	}
 }

@@ -184,7 +184,7 @@ public class LevelMakingTests : GameTest
     }
 
     [Fact]
-    public void TutorialStepsAdvanceAsTheAskedForPiecesArePlaced()
+    public void TutorialPagesTurnOnTapsAndStepsAdvanceAsTheAskedForPiecesArePlaced()
     {
         TutorialCheck tutorial = null;
         EngineHost.Build(() =>
@@ -209,8 +209,16 @@ public class LevelMakingTests : GameTest
         EngineHost.Step();
         Assert.Equal(3, RTController.InventortList.Count);
 
-        // The intro page's advance has no code of its own: the run starts at the first placing step.
-        TutorialCheck.HelpCount = 1;
+        // A tap on the popup turns a reading page and shows the next; on other steps it moves on
+        // only as RTController moves them on.
+        void Tap(int step)
+        {
+            ClickOn(tutorial.MainPopUp);
+            Assert.Equal(step, TutorialCheck.HelpCount);
+            Assert.Same(tutorial.allTextures[step], tutorial.MainPopUp.texture);
+        }
+        Tap(1);
+        Tap(1);
         Drag(Screen(Vector3.zero), Screen(new Vector3(2, 0, 0)));
         Assert.Equal(1, TutorialCheck.HelpCount);
         Drag(Screen(new Vector3(2, 0, 0)), Screen(new Vector3(5.5f, -5, 0)));
@@ -218,24 +226,27 @@ public class LevelMakingTests : GameTest
         Assert.Same(tutorial.allTextures[2], tutorial.MainPopUp.texture);
         Assert.Same(tutorial.Arrowdirection[0], tutorial.helpArrow.texture);
 
-        EngineHost.Click(new Vector2(300, 600));
-        Assert.Equal(3, TutorialCheck.HelpCount);
+        Tap(3);
         Drag(new Vector2(600, 600), new Vector2(500, 600));
         Assert.Equal(4, TutorialCheck.HelpCount);
         EngineHost.Run(1f);
         Assert.Same(tutorial.allTextures[4], tutorial.MainPopUp.texture);
+        Tap(5);
+        Tap(5);
 
         // Step 5: the small quarter circle, turned more than 16 degrees, far right and low.
-        TutorialCheck.HelpCount = 5;
         var quarter = GameObject.Find("One4CircleSmall");
         Drag(Screen(quarter.transform.position), Screen(new Vector3(16.5f, -4, 0)));
         Assert.Equal(5, TutorialCheck.HelpCount);
         Vector2 centre = Screen(new Vector3(16.5f, -4, 0));
         Drag(centre + new Vector2(144, 0), centre + new Vector2(144 * (float)System.Math.Cos(System.Math.PI / 6), 144 * (float)System.Math.Sin(System.Math.PI / 6)));
         Assert.Equal(6, TutorialCheck.HelpCount);
-        EngineHost.Click(new Vector2(300, 600));
-        Assert.Equal(9, TutorialCheck.HelpCount);
+        Tap(9);
         Assert.False(tutorial.planess[2].activeSelf);
+        Tap(10);
+        Tap(11);
+        Tap(12);
+        Tap(12);
         NoErrors();
     }
 
