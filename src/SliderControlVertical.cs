@@ -48,8 +48,8 @@ public class SliderControlVertical : MonoBehaviour
 
         Input.multiTouchEnabled = false;
         iconArray = new GameObject[totalButtons];
-        // Tiles are only built here when the list already has more than one entry; otherwise
-        // createTiles must be called later.
+        // Tiles are only built here when the list already has more than one entry; otherwise the
+        // list is asked for and builds them when it arrives.
         if (MironoJsonListParser.AllUserLevelsList.Count>1)
         {
             createTiles(1);
@@ -57,6 +57,7 @@ public class SliderControlVertical : MonoBehaviour
         else {
 
             print("mirono list data not yet ready...");
+            StartCoroutine(MironoJsonListParser.getUserLevels());
         }
 
         // Looked up by name each Start; the scene needs an object called "DataErrorText" with a

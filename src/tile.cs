@@ -1,6 +1,6 @@
 /*
  * Shows one row of the user-level list: level code, author name and play count, with a play button
- * that reacts to clicks. TimeMsg fills the texts from an LVO record, and Start scales the fonts to
+ * that plays the level. TimeMsg fills the texts from an LVO record, and Start scales the fonts to
  * the screen width.
  */
 using System.Xml.XPath;
@@ -44,10 +44,11 @@ public class Tile : UnityEngine.MonoBehaviour
 	void clickcontrol(UnityEngine.Vector2 pos)
 	{
 		// HitTest is given the live mouse position, not the pos argument, so only a click inside
-		// the play button's screen rectangle logs the level.
+		// the play button's screen rectangle plays the level.
 		if (playBtn.guiTexture.HitTest (UnityEngine.Input.mousePosition)) {
 
 			print ("playlevel"+levelName.text);
+			LevelParser.mee.getLevelDataAt (levelNameString, false);
 			
 		}
 	}

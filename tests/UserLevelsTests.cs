@@ -236,45 +236,57 @@ public class UserLevelsTests : GameTest
     }
 
     [Fact]
-    public void OnlineListMakesOneTilePerLevelAndSaysWhenThereIsNoData()
+    public void OnlineListShowsPublishedLevelsWhoseTilesPlayThemAndSaysWhenThereIsNoData()
     {
-        MironoJsonListParser.AllUserLevelsList.Add(new LVO { levelname = "111111", uname = "Rider1", played = 5 });
-        MironoJsonListParser.AllUserLevelsList.Add(new LVO { levelname = "222222", uname = "Rider2", played = 0 });
-        SliderControlVertical list = null;
-        void LayOut()
+        // Two levels on the server as the game publishes them (XML, then its register call); one played twice.
+        var server = ServerWith("456781", Level);
+        ServerWith("567812", Level);
+        foreach (var call in new[] { "register.php?uname=Rider1&levelname=456781&emailid=temail", "register.php?uname=Rider2&levelname=567812&emailid=temail",
+            "totalplayed.php?levelname=456781", "totalplayed.php?levelname=456781" })
         {
-            Obj("DataErrorText").AddComponent<GUIText>();
-            list = Obj("OnlineList").AddComponent<SliderControlVertical>();
+            var www = new WWW("http://bribevia.example/stuntman3d/" + call);
+            Assert.True(EngineHost.RunUntil(() => www.isDone) && www.error == null);
+        }
+        var tilePrefab = EngineHost.Prefab("Tile", tile =>
+        {
+            var t = tile.AddComponent<Tile>();
+            t.srNoTxt = Text("Number", tile);
+            t.levelName = Text("Code", tile);
+            t.playerName = Text("Author", tile);
+            t.playedCount = Text("Plays", tile);
+            t.playBtn = Gui("Play", 0.3f, 0, tile);
+            t.allStars = new GUITexture[0];
+        });
+        Prefabs();
+        Application.internetReachability = NetworkReachability.NotReachable;
+        Layouts.Boot(scene =>
+        {
+            if (scene != "Menu") { Scenes(scene); return; }
+            Text("DataErrorText");
+            var list = Obj("OnlineList").AddComponent<SliderControlVertical>();
             list.rows = 2;
             list.sliderpage = list.gameObject;
-            list.refObj = EngineHost.Prefab("Tile", tile =>
-            {
-                var t = tile.AddComponent<Tile>();
-                t.srNoTxt = Obj("Number", tile).AddComponent<GUIText>();
-                t.levelName = Obj("Code", tile).AddComponent<GUIText>();
-                t.playerName = Obj("Author", tile).AddComponent<GUIText>();
-                t.playedCount = Obj("Plays", tile).AddComponent<GUIText>();
-                t.playBtn = Gui("Play", 0.9f, 0.5f, tile);
-                t.allStars = new GUITexture[0];
-            });
-        }
-        EngineHost.Build(LayOut);
-        EngineHost.Run(0.6f);
-
-        var first = GameObject.Find("Button1").GetComponent<Tile>();
-        Assert.Equal("LEVEL CODE: 111111", first.levelName.text);
-        Assert.Equal("Rider1", first.playerName.text);
-        Assert.Equal("Plays: 5", first.playedCount.text);
-        Assert.Equal("LEVEL CODE: 222222", GameObject.Find("Button2").GetComponent<Tile>().levelName.text);
-        Assert.Null(GameObject.Find("Button3"));
-
-        EngineHost.Reset();
-        MironoJsonListParser.AllUserLevelsList.RemoveRange(1, 2);
-        Application.internetReachability = NetworkReachability.NotReachable;
-        EngineHost.Build(LayOut);
+            list.refObj = tilePrefab;
+        }, "Menu");
         EngineHost.Run(0.6f);
         Assert.Equal("Data not available", GameObject.Find("DataErrorText").guiText.text);
         Assert.Null(GameObject.Find("Button1"));
+
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        EngineHost.LoadScene("Menu");
+        Tile TileOf(string code) => Object.FindObjectsOfType<Tile>().SingleOrDefault(t => t.levelName.text == "LEVEL CODE: " + code);
+        Assert.True(EngineHost.RunUntil(() => TileOf("567812") != null));
+        Assert.Equal(MironoJsonListParser.AllUserLevelsList.Count - 1, Object.FindObjectsOfType<Tile>().Length);
+        var played = TileOf("456781");
+        Assert.Equal(("Rider1", "Plays: 2"), (played.playerName.text, played.playedCount.text));
+        Assert.Equal(("Rider2", "Plays: 0"), (TileOf("567812").playerName.text, TileOf("567812").playedCount.text));
+
+        ClickOn(played.playBtn);
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
+        Assert.Equal("LEVEL_USERS", loading.levelname);
+        EngineHost.Step();
+        Assert.Equal(new Vector3(4, -2, 0), GameObject.Find("Curve90").transform.position);
+        Assert.True(EngineHost.RunUntil(() => server.Plays["456781"] == 3));
         NoErrors();
     }
 }
