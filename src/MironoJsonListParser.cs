@@ -11,7 +11,7 @@ using UnityEngine;
 public class MironoJsonListParser
 {
 	public static List<LVO> AllUserLevelsList = new List<LVO> { new LVO() };
-	static string userLevelsURL = "http://bribevia.example/stuntman3d/userlevels.php";
+	static string userLevelsURL = "http://bribevia.example/levels/userlevels.php";
 
 	public static IEnumerator getUserLevels()
 	{

@@ -42,6 +42,22 @@ public static class Layouts
         return camera;
     }
 
+    // A user level: its setup with the results panel, the track, the crash trigger under it, the
+    // follow camera, the controls and the fail screen.
+    public static void UserLevel(string scene)
+    {
+        if (scene != "LEVEL_USERS") return;
+        Obj("Setup").AddComponent<Crashsetup>().NewlevelCompletesetup = ResultsPanel().gameObject;
+        Track();
+        Obj("Crash").AddComponent<BoxCollider>().isTrigger = true;
+        MainCamera("Main Camera").AddComponent<SmoothFollowCs>();
+        Group("Controls", "Accel", "Brake");
+        var fail = Obj("Levelfail");
+        foreach (var name in new[] { "Levelfailbg", "Levelfailbox", "Levelfailtitle", "LevelHome", "LevelMoregames", "LevelReplay" })
+            Gui(name, -1, 0.5f, fail);
+        fail.AddComponent<Levelfail>().enabled = false;
+    }
+
     // The upgrade page: its choose buttons, the pages of bikes, helmets, jackets, pants and packs,
     // their next/previous buttons, the level buttons, Back, Play, Buy and Cost.
     public static UpgradePageNew UpgradePage()

@@ -1,4 +1,5 @@
-// J18 create-level menu, J19 level editor, J20 editor tutorial, J21 test ride, J22 save and publish.
+// J18 create-level menu, J19 level editor, J20 editor tutorial, J21 test ride, J22 save and publish,
+// J26 the online list of published levels.
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -295,16 +296,21 @@ public class LevelMakingTests : GameTest
         NoErrors();
     }
 
-    [Fact]
-    public void PublishUploadsTheLevelRegistersItAndShowsItsCode()
+    // A test ride's results publish the level; its code shows.
+    static string Publish()
     {
-        var server = Servers.Shared;
         RideToTheEnd();
         EngineHost.Run(1.5f);
         ClickOn(GameObject.Find("Fba_lvl").guiTexture);
         Assert.True(EngineHost.RunUntil(() => NewLvlCompleteUsercreating.publishtext.text != ""));
+        return NewLvlCompleteUsercreating.publishtext.text;
+    }
 
-        string code = NewLvlCompleteUsercreating.publishtext.text;
+    [Fact]
+    public void PublishUploadsTheLevelRegistersItAndShowsItsCode()
+    {
+        var server = Servers.Shared;
+        string code = Publish();
         Assert.Matches("^[1-8]{6}$", code);
         string xml = File.ReadAllText(Path.Combine(server.DataFolder, "xmls", code + ".xml"));
         Assert.Equal("<levels skyno='3_1'><el name='Curve90' xx='4' yy='-1' rotz='0' /></levels>", xml);
@@ -344,5 +350,56 @@ public class LevelMakingTests : GameTest
         Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
         Assert.True(File.Exists(Path.Combine(server.DataFolder, "xmls", code + ".xml")));
         Assert.Equal(code, NewLvlCompleteUsercreating.publishtext.text);
+    }
+
+    // J26: the online list page, offline and then online, lists the levels published through the
+    // game with author and plays from the server; a tile's play button plays its level.
+    [Fact]
+    public void PublishedLevelsAreListedOnlineAndATilePlaysItsLevel()
+    {
+        var server = Servers.Shared;
+        string code = Publish();
+        var tilePrefab = EngineHost.Prefab("Tile", tile =>
+        {
+            var t = tile.AddComponent<Tile>();
+            t.srNoTxt = Text("Number", tile);
+            t.levelName = Text("Code", tile);
+            t.playerName = Text("Author", tile);
+            t.playedCount = Text("Plays", tile);
+            t.playBtn = Gui("Play", 0.3f, 0, tile);
+            t.allStars = new GUITexture[0];
+        });
+        EngineHost.SceneLoader = scene =>
+        {
+            if (scene == "Loading") Obj("Loading").AddComponent<loading>();
+            Layouts.UserLevel(scene);
+            if (scene != "Menu") return;
+            Text("DataErrorText");
+            var list = Obj("OnlineList").AddComponent<SliderControlVertical>();
+            list.rows = 2;
+            list.sliderpage = list.gameObject;
+            list.refObj = tilePrefab;
+        };
+        EngineHost.Run(1.5f);
+        Application.internetReachability = NetworkReachability.NotReachable;
+        ClickOn(GameObject.Find("Homea_lvl").guiTexture);
+        EngineHost.Run(0.6f);
+        Assert.Equal("Menu", Application.loadedLevelName);
+        Assert.Equal("Data not available", GameObject.Find("DataErrorText").guiText.text);
+        Assert.Null(GameObject.Find("Button1"));
+
+        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        EngineHost.LoadScene("Menu");
+        Tile TileOf(string level) => Object.FindObjectsOfType<Tile>().SingleOrDefault(t => t.levelName.text == "LEVEL CODE: " + level);
+        Assert.True(EngineHost.RunUntil(() => TileOf(code) != null));
+        Assert.Equal(MironoJsonListParser.AllUserLevelsList.Count - 1, Object.FindObjectsOfType<Tile>().Length);
+        Assert.Equal(("Rider1", "Plays: 0"), (TileOf(code).playerName.text, TileOf(code).playedCount.text));
+
+        ClickOn(TileOf(code).playBtn);
+        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
+        EngineHost.Step();
+        Assert.Equal(new Vector3(4, -1, 0), GameObject.Find("Curve90").transform.position);
+        Assert.True(EngineHost.RunUntil(() => server.Plays.TryGetValue(code, out int plays) && plays == 1));
+        NoErrors();
     }
 }

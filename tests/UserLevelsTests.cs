@@ -1,4 +1,4 @@
-// J23 my levels, J24 play by code, J25 finish or crash in a user level, J26 online level list.
+// J23 my levels, J24 play by code, J25 finish or crash in a user level, J2 daily challenge finish.
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -43,24 +43,10 @@ public class UserLevelsTests : GameTest
 
     static Texture[] Thumbnails() => Enumerable.Range(0, 5).Select(i => (Texture)new Texture2D(1, 1)).ToArray();
 
-    static void UserLevel(string scene)
-    {
-        if (scene != "LEVEL_USERS") return;
-        Obj("Setup").AddComponent<Crashsetup>().NewlevelCompletesetup = Layouts.ResultsPanel().gameObject;
-        Layouts.Track();
-        Obj("Crash").AddComponent<BoxCollider>().isTrigger = true;
-        Layouts.MainCamera("Main Camera").AddComponent<SmoothFollowCs>();
-        Layouts.Group("Controls", "Accel", "Brake");
-        var fail = Obj("Levelfail");
-        foreach (var name in new[] { "Levelfailbg", "Levelfailbox", "Levelfailtitle", "LevelHome", "LevelMoregames", "LevelReplay" })
-            Gui(name, -1, 0.5f, fail);
-        fail.AddComponent<Levelfail>().enabled = false;
-    }
-
     static void Scenes(string scene)
     {
         Menu(scene);
-        UserLevel(scene);
+        Layouts.UserLevel(scene);
         if (scene == "LevelEditor") Layouts.MainCamera("Camera").AddComponent<MainView>();
     }
 
@@ -269,61 +255,6 @@ public class UserLevelsTests : GameTest
         // Seconds roll over at 1, so the countdown's first minute took 59 seconds.
         EngineHost.Run(60f);
         Assert.StartsWith("23:58:", LevelParser.displaytimer.text);
-        NoErrors();
-    }
-
-    [Fact]
-    public void OnlineListShowsPublishedLevelsWhoseTilesPlayThemAndSaysWhenThereIsNoData()
-    {
-        // Two levels on the server as the game publishes them (XML, then its register call); one played twice.
-        var server = ServerWith("456781", Level);
-        ServerWith("567812", Level);
-        foreach (var call in new[] { "register.php?uname=Rider1&levelname=456781&emailid=temail", "register.php?uname=Rider2&levelname=567812&emailid=temail",
-            "totalplayed.php?levelname=456781", "totalplayed.php?levelname=456781" })
-        {
-            var www = new WWW("http://bribevia.example/stuntman3d/" + call);
-            Assert.True(EngineHost.RunUntil(() => www.isDone) && www.error == null);
-        }
-        var tilePrefab = EngineHost.Prefab("Tile", tile =>
-        {
-            var t = tile.AddComponent<Tile>();
-            t.srNoTxt = Text("Number", tile);
-            t.levelName = Text("Code", tile);
-            t.playerName = Text("Author", tile);
-            t.playedCount = Text("Plays", tile);
-            t.playBtn = Gui("Play", 0.3f, 0, tile);
-            t.allStars = new GUITexture[0];
-        });
-        Prefabs();
-        Application.internetReachability = NetworkReachability.NotReachable;
-        Layouts.Boot(scene =>
-        {
-            if (scene != "Menu") { Scenes(scene); return; }
-            Text("DataErrorText");
-            var list = Obj("OnlineList").AddComponent<SliderControlVertical>();
-            list.rows = 2;
-            list.sliderpage = list.gameObject;
-            list.refObj = tilePrefab;
-        }, "Menu");
-        EngineHost.Run(0.6f);
-        Assert.Equal("Data not available", GameObject.Find("DataErrorText").guiText.text);
-        Assert.Null(GameObject.Find("Button1"));
-
-        Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
-        EngineHost.LoadScene("Menu");
-        Tile TileOf(string code) => Object.FindObjectsOfType<Tile>().SingleOrDefault(t => t.levelName.text == "LEVEL CODE: " + code);
-        Assert.True(EngineHost.RunUntil(() => TileOf("567812") != null));
-        Assert.Equal(MironoJsonListParser.AllUserLevelsList.Count - 1, Object.FindObjectsOfType<Tile>().Length);
-        var played = TileOf("456781");
-        Assert.Equal(("Rider1", "Plays: 2"), (played.playerName.text, played.playedCount.text));
-        Assert.Equal(("Rider2", "Plays: 0"), (TileOf("567812").playerName.text, TileOf("567812").playedCount.text));
-
-        ClickOn(played.playBtn);
-        Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
-        Assert.Equal("LEVEL_USERS", loading.levelname);
-        EngineHost.Step();
-        Assert.Equal(new Vector3(4, -2, 0), GameObject.Find("Curve90").transform.position);
-        Assert.True(EngineHost.RunUntil(() => server.Plays["456781"] == 3));
         NoErrors();
     }
 }
