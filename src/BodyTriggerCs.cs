@@ -1,7 +1,7 @@
 /*
  * Decides from this object's trigger contacts whether the level is complete, finished or crashed,
  * and three seconds after completion shows the matching screen. Static flags carry the outcome to
- * other scripts, and Start clears Islevelcompleted and finish. Reaching LevelComplete_End in any
+ * other scripts, and Start clears Islevelcompleted, finish and EditorlevelComplete. Reaching LevelComplete_End in any
  * scene but LEVEL_USERS leads to the level-complete panel, or to the tutorial-complete images in
  * tutorial mode. In LEVEL_USERS, daily mode loads Userlevelcomplete and otherwise the
  * downloaded-level panel opens.
@@ -24,6 +24,7 @@ public class BodyTriggerCs : MonoBehaviour
 	{
 		Islevelcompleted = false;
 		finish = false;
+		EditorlevelComplete = false;
 		coinEffectObject=GameObject.Find ("coinParticlesEffect");
 	}
 
@@ -72,14 +73,15 @@ public class BodyTriggerCs : MonoBehaviour
 	{
 		if(TutorialCheck.inTutorialMoode==false)
 		{
-		// Start is called directly so the panel sets itself up now, because Unity runs Start only
-		// once per component.
+		// The engine runs the panel's Start when it is first enabled; after a replay Start is called
+		// directly, because Unity runs Start only once per component.
 		MainView.mee.NewlevelCompletesetup.SetActive(true);
 		foreach(Transform tchild in MainView.mee.NewlevelCompletesetup.transform)
 		{
 			tchild.guiTexture.enabled=true;
 		}
 				MainView.mee.NewlevelCompletesetup.GetComponent<NewLvlCompleteUsercreating>().enabled=true;
+				if(NewLvlCompleteUsercreating.mee==MainView.mee.NewlevelCompletesetup.GetComponent<NewLvlCompleteUsercreating>())
 				MainView.mee.NewlevelCompletesetup.GetComponent<NewLvlCompleteUsercreating>().Start();
 		foreach(Transform tchild in GameObject.Find("Controls").transform)
 		{

@@ -2,8 +2,8 @@
  * The level editor's view. It keeps every piece of the level in allobjs, loads the pieces of a
  * level opened for editing, and places the 50x50 delete box (closeBtnBox, GUI coordinates) beside
  * the selected piece. The test ride button starts a ride of the level: nowinTestMode is set, the
- * editor's controls give way to the bike's and the bike starts at Playerpos. EditMode brings the
- * editor back after a test ride.
+ * editor's controls give way to the bike's, the bike starts at Playerpos and the level's clock
+ * starts. EditMode brings the editor back after a test ride and stops the clock.
  */
 using System.Collections.Generic;
 using UnityEngine;
@@ -61,11 +61,14 @@ public class MainView : MonoBehaviour {
 		ShowControls("Playarecontrols", false);
 		ShowControls("Controls", true);
 		testBike = Instantiate(Resources.Load("MainBike"), GameObject.Find("Playerpos").transform.position, Quaternion.identity) as GameObject;
+		Introcam.nowstart = true;
+		Leveltarget.ResetTimer();
 	}
 
 	public void EditMode()
 	{
 		nowinTestMode = false;
+		Introcam.nowstart = false;
 		Destroy(testBike);
 		Camera.main.transform.position = editCameraPos;
 	}

@@ -58,6 +58,23 @@ public static class Layouts
         fail.AddComponent<Levelfail>().enabled = false;
     }
 
+    // The level's target on this object, with its pause menu and fail screen parked off screen.
+    public static Leveltarget Target(GameObject on)
+    {
+        var fail = Obj("Levelfail");
+        fail.AddComponent<Levelfail>();
+        Gui("Levelfailbg", 0, 0, fail); Gui("Levelfailbox", 0, 0, fail); Gui("Levelfailtitle", 0, 0, fail);
+        Gui("LevelHome", 1.5f, .35f, fail); Gui("LevelMoregames", 1.5f, .2f, fail); Gui("LevelReplay", 1.5f, .5f, fail);
+        var pause = Obj("Pausesetup");
+        Gui("Pausebg", 0, 0, pause); Gui("Pausebox", 0, 0, pause);
+        foreach (var name in new[] { "Pausehome", "Pausemoregames", "Pausereplay", "Pausesound" }) Gui(name, 1.5f, .3f, pause);
+        Gui("Pausecontinue", 1.5f, .55f, pause);
+        var target = on.AddComponent<Leveltarget>();
+        target.Pausesetup = pause.transform;
+        target.Audiosounds = new[] { new AudioClip { name = "intro" }, new AudioClip { name = "ride" } };
+        return target;
+    }
+
     // The upgrade page: its choose buttons, the pages of bikes, helmets, jackets, pants and packs,
     // their next/previous buttons, the level buttons, Back, Play, Buy and Cost.
     public static UpgradePageNew UpgradePage()

@@ -50,6 +50,8 @@ public class LevelMakingTests : GameTest
         foreach (Transform control in Layouts.Group("Controls", "Accel", "Brake").transform) control.guiTexture.enabled = false;
         Gizmo();
         Layouts.Track();
+        Layouts.Target(GameObject.Find("Leveltarget"));
+        Obj("Editor").AddComponent<Editortarget>();
         Obj("InventoryDisplay");
         Obj("Inventory").AddComponent<TestInventory>();
     }
@@ -251,7 +253,8 @@ public class LevelMakingTests : GameTest
         NoErrors();
     }
 
-    static GameObject RideToTheEnd()
+    // The editor with one piece placed, and a test ride started.
+    static void StartTestRide()
     {
         Layouts.Piece("Curve90");
         Layouts.Bike();
@@ -261,30 +264,39 @@ public class LevelMakingTests : GameTest
         NewLvlCompleteUsercreating.NameString = "Rider1";
         PlaceFromInventory(2);
         Drag(Screen(Vector3.zero), Screen(new Vector3(4, -1, 0)));
-
         ClickOn(MainView.mee.testRideBtn);
         Assert.True(MainView.nowinTestMode);
-        var body = GameObject.Find("body");
-        body.SendMessage("OnTriggerEnter", GameObject.Find("LevelComplete_End").GetComponent<Collider>());
-        EngineHost.Run(3.1f);
-        return body;
     }
+
+    static void Touch(string thing) =>
+        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find(thing).GetComponent<Collider>());
+
+    static GameObject RideToTheEnd(float seconds = 0)
+    {
+        StartTestRide();
+        EngineHost.Run(seconds);
+        Touch("LevelComplete_End");
+        EngineHost.Run(3.1f);
+        return GameObject.Find("body");
+    }
+
+    static int Cash => PlayerPrefs.GetInt(gameEnum.Earnedcash);
 
     [Fact]
     public void TestRideStartsFromThePlayerPositionFinishesWithResultsAndReplaysBackToEditing()
     {
         PlayerPrefs.SetInt(gameEnum.Earnedcash, 100);
-        GameObject body = RideToTheEnd();
+        // Distance 1 earns the 3000 bonus inside 40 seconds: 45 s and the 3 s before the results
+        // earn 1000. Half the round goes to cash, once.
+        GameObject body = RideToTheEnd(45f);
         Assert.Equal(new Vector3(-5, 0, 0), body.transform.position);
         Assert.False(GameObject.Find("Undo").guiTexture.enabled);
         Assert.False(GameObject.Find("Accel").guiTexture.enabled);
         var results = MainView.mee.NewlevelCompletesetup;
         Assert.True(results.activeSelf && results.GetComponent<NewLvlCompleteUsercreating>().enabled);
-
-        // Distance 1 finished inside 40 seconds earns the 3000 bonus; half the round goes to cash.
         EngineHost.Run(1.5f);
-        Assert.Contains("Time  Bonus                   3000", EngineHost.GuiTexts);
-        Assert.True(PlayerPrefs.GetInt(gameEnum.Earnedcash) >= 1600);
+        Assert.Contains("Time  Bonus                   1000", EngineHost.GuiTexts);
+        Assert.Equal(100 + 1000 / 2, Cash);
 
         ClickOn(GameObject.Find("Replaya_lvl").guiTexture);
         EngineHost.Step();
@@ -293,6 +305,31 @@ public class LevelMakingTests : GameTest
         Assert.True(GameObject.Find("Undo").guiTexture.enabled);
         Assert.False(results.GetComponent<NewLvlCompleteUsercreating>().enabled);
         Assert.Equal(new Vector3(0, 0, -10), Camera.main.transform.position);
+
+        // A second, short ride: its clock starts again.
+        ClickOn(MainView.mee.testRideBtn);
+        Touch("LevelComplete_End");
+        EngineHost.Run(4.6f);
+        Assert.Contains("Time  Bonus                   3000", EngineHost.GuiTexts);
+        Assert.Equal(600 + 3000 / 2, Cash);
+        NoErrors();
+    }
+
+    [Fact]
+    public void ACrashInATestRideShowsTheFailScreenAfterWhichTheEditorTakesInputAgain()
+    {
+        StartTestRide();
+        Touch("Curve90");
+        EngineHost.Run(1.2f);
+        Assert.True(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);
+        Assert.Equal(.42f, GameObject.Find("LevelReplay").transform.position.x, 3);
+        Assert.Equal(0, Time.timeScale);
+
+        ClickOn(GameObject.Find("LevelReplay").guiTexture);
+        Assert.Equal("LevelEditor", Application.loadedLevelName);
+        Assert.False(MainView.nowinTestMode);
+        Drag(new Vector2(400, 300), new Vector2(300, 300));
+        Assert.Equal(1, Camera.main.transform.position.x, 3);
         NoErrors();
     }
 
@@ -353,7 +390,8 @@ public class LevelMakingTests : GameTest
     }
 
     // J26: the online list page, offline and then online, lists the levels published through the
-    // game with author and plays from the server; a tile's play button plays its level.
+    // game with author and plays from the server; a tile's play button plays its level. J25: there,
+    // a crash after a test ride opens the fail screen.
     [Fact]
     public void PublishedLevelsAreListedOnlineAndATilePlaysItsLevel()
     {
@@ -397,9 +435,14 @@ public class LevelMakingTests : GameTest
 
         ClickOn(TileOf(code).playBtn);
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
-        EngineHost.Step();
+        EngineHost.Run(0.04f);
         Assert.Equal(new Vector3(4, -1, 0), GameObject.Find("Curve90").transform.position);
         Assert.True(EngineHost.RunUntil(() => server.Plays.TryGetValue(code, out int plays) && plays == 1));
+
+        // J25: after the test ride's finish, a crash in a user level still counts.
+        Touch("Crash");
+        EngineHost.Step();
+        Assert.True(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);
         NoErrors();
     }
 }

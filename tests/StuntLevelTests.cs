@@ -39,19 +39,10 @@ public class StuntLevelTests : GameTest
         }
     }
 
-    // A stunt level: the fail screen and pause menu parked off screen, the controls, the level-1
-    // hints below the screen, the bike's start, the follow camera, a zoom and a long-view zone, the
-    // finish, the intro and the level's target.
+    // A stunt level: the controls, the level-1 hints below the screen, the bike's start, the follow
+    // camera, a zoom and a long-view zone, the finish, the intro and the level's target.
     static void Level()
     {
-        var fail = Obj("Levelfail");
-        fail.AddComponent<Levelfail>();
-        Gui("Levelfailbg", 0, 0, fail); Gui("Levelfailbox", 0, 0, fail); Gui("Levelfailtitle", 0, 0, fail);
-        Gui("LevelHome", 1.5f, .35f, fail); Gui("LevelMoregames", 1.5f, .2f, fail); Gui("LevelReplay", 1.5f, .5f, fail);
-        var pause = Obj("Pausesetup");
-        Gui("Pausebg", 0, 0, pause); Gui("Pausebox", 0, 0, pause);
-        foreach (var name in new[] { "Pausehome", "Pausemoregames", "Pausereplay", "Pausesound" }) Gui(name, 1.5f, .3f, pause);
-        Gui("Pausecontinue", 1.5f, .55f, pause);
         Gui("Accel", .1f, .1f, Obj("Controls"));
         var help = Obj("Helptextures");
         foreach (var name in Hints.Append("Boosthelp")) Gui(name, .5f, -1.5f, help);
@@ -74,9 +65,8 @@ public class StuntLevelTests : GameTest
         Obj("IntroCamera").AddComponent<Introcam>();
         var target = Obj("Leveltarget");
         target.AddComponent<AudioSource>();
-        var level = target.AddComponent<Leveltarget>();
-        (level.Pausesetup, level.Score, level.Targettime) = (pause.transform, 500, 60);
-        level.Audiosounds = new[] { new AudioClip { name = "intro" }, new AudioClip { name = "ride" } };
+        var level = Layouts.Target(target);
+        (level.Score, level.Targettime) = (500, 60);
     }
 
     static readonly string[] Hints = { "Accelhelp", "Brakehelp", "Righthelp", "Lefthelp" };
