@@ -43,7 +43,7 @@ public static class Layouts
     }
 
     // A user level: its setup with the results panel, the track, the crash trigger under it, the
-    // follow camera, the controls and the fail screen.
+    // follow camera, the controls, the level's target and the intro.
     public static void UserLevel(string scene)
     {
         if (scene != "LEVEL_USERS") return;
@@ -52,10 +52,8 @@ public static class Layouts
         Obj("Crash").AddComponent<BoxCollider>().isTrigger = true;
         MainCamera("Main Camera").AddComponent<SmoothFollowCs>();
         Group("Controls", "Accel", "Brake");
-        var fail = Obj("Levelfail");
-        foreach (var name in new[] { "Levelfailbg", "Levelfailbox", "Levelfailtitle", "LevelHome", "LevelMoregames", "LevelReplay" })
-            Gui(name, -1, 0.5f, fail);
-        fail.AddComponent<Levelfail>().enabled = false;
+        Target(GameObject.Find("Leveltarget"));
+        Obj("IntroCamera").AddComponent<Introcam>();
     }
 
     // The level's target on this object, with its pause menu and fail screen parked off screen.

@@ -231,10 +231,14 @@ public class UserLevelsTests : GameTest
             Gui("watchvideo", 0, -1);
             page.timerTxt = Text("Timer");
         });
+        // The intro ends at 5 s; the finish comes 20 s later and the page 3 s after it.
+        EngineHost.Run(25f);
         Finish();
         EngineHost.Run(3.1f);
         Assert.Equal("Userlevelcomplete", Application.loadedLevelName);
         Assert.True(Level_User.Isdailychallenge);
+        Assert.Equal("0 : 23", GameObject.Find("Timer").guiText.text);
+        Assert.Equal(23, PlayerPrefs.GetInt("LevelTime0"));
         EngineHost.Run(2.5f);
         Assert.Equal("23:59:57", LevelParser.displaytimer.text);
         Assert.Equal(100 + 1000 / 2, PlayerPrefs.GetInt(gameEnum.Earnedcash));
