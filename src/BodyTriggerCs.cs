@@ -1,10 +1,10 @@
 /*
  * Decides from this object's trigger contacts whether the level is complete, finished or crashed,
  * and three seconds after completion shows the matching screen. Static flags carry the outcome to
- * other scripts, and Start clears Islevelcompleted, finish and EditorlevelComplete. Reaching LevelComplete_End in any
- * scene but LEVEL_USERS leads to the level-complete panel, or to the tutorial-complete images in
- * tutorial mode. In LEVEL_USERS, daily mode loads Userlevelcomplete and otherwise the
- * downloaded-level panel opens.
+ * other scripts, and Start clears Islevelcompleted, finish and EditorlevelComplete. Reaching
+ * LevelComplete_End in any scene but LEVEL_USERS leads to the level-complete panel, or to the
+ * tutorial-complete images in tutorial mode. In LEVEL_USERS, daily mode loads Userlevelcomplete
+ * and otherwise the downloaded-level panel opens.
  */
 using System;
 using UnityEngine;

@@ -53,8 +53,9 @@ public class StuntLevelTests : GameTest
         camera.AddComponent<SmoothFollowCs>();
         foreach (var (name, longview) in new[] { ("ZoomZone", false), ("LongViewZone", true) })
         {
-            Obj(name).AddComponent<BoxCollider>().isTrigger = true;
-            GameObject.Find(name).AddComponent<triggercheck>().longview = longview;
+            var zone = Obj(name);
+            zone.AddComponent<BoxCollider>().isTrigger = true;
+            zone.AddComponent<triggercheck>().longview = longview;
         }
         var finish = Obj("FinishLine");
         finish.tag = "Finish";
