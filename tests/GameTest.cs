@@ -63,5 +63,9 @@ public abstract class GameTest
 
     protected static void ClickOn(GUITexture tex) => EngineHost.Click(Centre(tex));
 
+    // The engine's trigger message from the named object to the spawned bike's body.
+    protected static void Touch(string thing) =>
+        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find(thing).GetComponent<Collider>());
+
     protected static void NoErrors() => Assert.Empty(EngineHost.Errors);
 }

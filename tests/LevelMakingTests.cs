@@ -268,9 +268,6 @@ public class LevelMakingTests : GameTest
         Assert.True(MainView.nowinTestMode);
     }
 
-    static void Touch(string thing) =>
-        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find(thing).GetComponent<Collider>());
-
     static GameObject RideToTheEnd(float seconds = 0)
     {
         StartTestRide();

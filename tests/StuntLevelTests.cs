@@ -80,9 +80,6 @@ public class StuntLevelTests : GameTest
         EngineHost.Run(1.1f);
     }
 
-    static void Touch(string thing) =>
-        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find(thing).GetComponent<Collider>());
-
     // From the menu: Back leaves the upgrade page, a level button chooses the level and brings the
     // page back, Play loads the level.
     static void ChooseAndPlay(int level)

@@ -76,8 +76,7 @@ public class UserLevelsTests : GameTest
         EngineHost.Step();
     }
 
-    static void Finish() =>
-        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find("LevelComplete_End").GetComponent<Collider>());
+    static void Finish() => Touch("LevelComplete_End");
 
     [Fact]
     public void MyLevelsListsCreatedLevelsPlaysSharesAndEditsThem()
@@ -201,7 +200,7 @@ public class UserLevelsTests : GameTest
     {
         ServerWith("345678", Level);
         Play("345678");
-        GameObject.Find("body").SendMessage("OnTriggerEnter", GameObject.Find("Crash").GetComponent<Collider>());
+        Touch("Crash");
         EngineHost.Step();
         Assert.True(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);
         Assert.False(Motorcycle_Controller.crash);
