@@ -1,7 +1,7 @@
 /*
  * The finish of a stunt level. When the bike reaches it (BodyTriggerCs.finish) the level is
  * finished: isfinished flies the camera to the finish and stops the clock, and three seconds later
- * the results scene loads.
+ * the results scene loads. Start clears the flag a previous level's finish left set.
  */
 using UnityEngine;
 
@@ -11,6 +11,7 @@ public class Finishblast : MonoBehaviour {
 
 	void Start () {
 		isfinished = false;
+		BodyTriggerCs.finish = false;
 	}
 
 	void Update () {

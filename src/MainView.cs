@@ -24,6 +24,7 @@ public class MainView : MonoBehaviour {
 	void Start () {
 		mee = this;
 		nowinTestMode = false;
+		Introcam.nowstart = false;
 		// A level opened for editing waits in LevelParser until the editor is up.
 		if (prevCreated.lvledit)
 		{

@@ -6,7 +6,8 @@ using UnityEngine;
 /// <summary>
 /// Holds the online user-level list that SliderControlVertical turns into tiles. Levels count from
 /// 1, as the list's pages do (1, 101, 201, ...): entry 0 holds no level. getUserLevels fills it from
-/// the game server's JSON list of levels and has the list page build its tiles.
+/// the game server's JSON list of levels and has the list page build its tiles, or, when the server
+/// doesn't answer, show its no-data text.
 /// </summary>
 public class MironoJsonListParser
 {
@@ -21,7 +22,7 @@ public class MironoJsonListParser
 		if (www.error == null)
 		{
 			AllUserLevelsList.AddRange(JsonSerializer.Deserialize<List<LVO>>(www.text, new JsonSerializerOptions { IncludeFields = true }));
-			SliderControlVertical.mee.createTiles(1);
 		}
+		SliderControlVertical.mee.createTiles(1);
 	}
 }

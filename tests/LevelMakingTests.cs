@@ -2,6 +2,8 @@
 // J26 the online list of published levels.
 using System.IO;
 using System.Linq;
+using System.Net;
+using System.Net.Http;
 using UnityEngine;
 using Xunit;
 
@@ -325,6 +327,8 @@ public class LevelMakingTests : GameTest
         ClickOn(GameObject.Find("LevelReplay").guiTexture);
         Assert.Equal("LevelEditor", Application.loadedLevelName);
         Assert.False(MainView.nowinTestMode);
+        EngineHost.Run(1f);
+        Assert.Empty(EngineHost.GuiTexts);
         Drag(new Vector2(400, 300), new Vector2(300, 300));
         Assert.Equal(1, Camera.main.transform.position.x, 3);
         NoErrors();
@@ -423,7 +427,15 @@ public class LevelMakingTests : GameTest
         Assert.Equal("Data not available", GameObject.Find("DataErrorText").guiText.text);
         Assert.Null(GameObject.Find("Button1"));
 
+        // Online, but the server doesn't answer: the same text.
         Application.internetReachability = NetworkReachability.ReachableViaLocalAreaNetwork;
+        HttpClient.DefaultProxy = new WebProxy("http://127.0.0.1:9");
+        EngineHost.LoadScene("Menu");
+        Assert.True(EngineHost.RunUntil(() => GameObject.Find("DataErrorText").guiText.text == "Data not available"));
+        Assert.Null(GameObject.Find("Button1"));
+
+        // Servers.Shared points the game's HTTP at the server again.
+        server = Servers.Shared;
         EngineHost.LoadScene("Menu");
         Tile TileOf(string level) => Object.FindObjectsOfType<Tile>().SingleOrDefault(t => t.levelName.text == "LEVEL CODE: " + level);
         Assert.True(EngineHost.RunUntil(() => TileOf(code) != null));

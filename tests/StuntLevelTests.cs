@@ -289,6 +289,9 @@ public class StuntLevelTests : GameTest
         Assert.Equal(4, PlayerPrefs.GetInt(gameEnum.LevelsUnlocked));
         ClickOn(Tex("Replay"));
         Assert.Equal("LEVEL3", Application.loadedLevelName);
+        // The last finish doesn't carry over: no results until this ride's own finish.
+        EngineHost.Run(3.5f);
+        Assert.Equal("LEVEL3", Application.loadedLevelName);
         EngineHost.Click(Tap);
         FinishAndWait();
         ClickOn(Tex("Createnew"));
