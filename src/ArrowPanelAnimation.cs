@@ -25,7 +25,7 @@ public class ArrowPanelAnimation : MonoBehaviour
 			{
 				offset*=(-1);
 			}
-			renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.material.mainTextureOffset.x , offset);
+			renderer.materials[indexValue].mainTextureOffset = new Vector2(renderer.materials[indexValue].mainTextureOffset.x , offset);
 			if (offset >= 10 || offset <= -10)
 			{
 				offset = 0;
@@ -37,7 +37,7 @@ public class ArrowPanelAnimation : MonoBehaviour
 			{
 				offset*=(-1);
 			}
-			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset , renderer.material.mainTextureOffset.y);
+			renderer.materials[indexValue].mainTextureOffset = new Vector2(offset , renderer.materials[indexValue].mainTextureOffset.y);
 			if (offset >= 10 || offset <= -10)
 			{
 				offset = 0;

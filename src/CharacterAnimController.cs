@@ -19,6 +19,8 @@ public class CharacterAnimController : MonoBehaviour {
 			}
 		else 
 		{
+			// OnEnable has started the loop already; cancelling it keeps one loop running.
+			CancelInvoke() ;
 			SetIdleAnimation () ;
 		}
 	}

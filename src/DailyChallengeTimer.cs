@@ -48,7 +48,7 @@ public class DailyChallengeTimer : MonoBehaviour {
                     Debug.Log("You Can play it");
                     Menu.Isdialymode = true;
                     PlayerPrefs.SetInt("dailyDay", DateTime.Now.Day);
-                    PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Month);
+                    PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Minute);
             }
             else if (DateTime.Now.Day > (pLayedDay + 1))
             {
@@ -56,7 +56,7 @@ public class DailyChallengeTimer : MonoBehaviour {
                 Debug.Log("You Can play it day is more");
                 Menu.Isdialymode = true;
                 PlayerPrefs.SetInt("dailyDay", DateTime.Now.Day);
-                PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Month);
+                PlayerPrefs.SetInt("dailyMinute", DateTime.Now.Minute);
             }
             else
             {

@@ -8,10 +8,15 @@ public class DontDestroySoundSource : MonoBehaviour {
 		AudioListener.volume = StaticVariables.volume;
 		DontDestroyOnLoad(transform.gameObject);
 		_audioSources = GameObject.FindGameObjectsWithTag("AudioSource");
-		// Keeps the first persistent source found and destroys the extra copies that come in with
-		// reloaded scenes.
+		// Keeps a source that was there before this one and destroys the extra copies that come in
+		// with reloaded scenes, whatever order the tag search gives.
 		if(_audioSources.Length > 1)
 		{
+			if(_audioSources[0] == gameObject)
+			{
+				_audioSources[0] = _audioSources[1];
+				_audioSources[1] = gameObject;
+			}
 			for(int i=1;i < _audioSources.Length; i++)
 			{
 				Destroy(_audioSources[i]);

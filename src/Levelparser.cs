@@ -7,6 +7,7 @@ using System.Collections.Generic;
 using System.Text;
 using System;
 using System.Security.Cryptography;
+using System.Globalization;
 
 
 /// <summary>
@@ -96,7 +97,7 @@ public class LevelParser : MonoBehaviour
     /// <summary>
     /// Runs after the target scene has loaded, using the nodes stored by
     /// parseLevelXMAndLCreateObjs. Every node needs name, xx, yy and rotz attributes, and name must
-    /// match a Resources path; the values are parsed with the current culture's float rules.
+    /// match a Resources path; the values are read with a dot for the decimal point, as saved.
     /// </summary>
     public static void loadMyObjectsAfterSceneLoad()
     {
@@ -106,8 +107,8 @@ public class LevelParser : MonoBehaviour
             string xx = node.Attributes.GetNamedItem("xx").Value;
             string yy = node.Attributes.GetNamedItem("yy").Value;
             string rotz = node.Attributes.GetNamedItem("rotz").Value;
-            GameObject ttt = Instantiate(Resources.Load(nameObj), new Vector3(float.Parse(xx), float.Parse(yy), 0), Quaternion.identity) as GameObject;
-            ttt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rotz));
+            GameObject ttt = Instantiate(Resources.Load(nameObj), new Vector3(float.Parse(xx, CultureInfo.InvariantCulture), float.Parse(yy, CultureInfo.InvariantCulture), 0), Quaternion.identity) as GameObject;
+            ttt.transform.eulerAngles = new Vector3(0, 0, float.Parse(rotz, CultureInfo.InvariantCulture));
             ttt.name = nameObj;
             // Objects added here are the ones getLevelDataAt destroys before the next load and
             // getallobj_str writes out on save.
@@ -502,7 +503,7 @@ public class LevelParser : MonoBehaviour
         foreach (GameObject obj in MainView.allobjs) {
             // Skips entries whose object is already destroyed.
             if(obj){
-            fullxml += "<el name='" + obj.name + "' xx='" + obj.transform.position.x + "' yy='" + obj.transform.position.y + "' rotz='" + obj.transform.eulerAngles.z + "' />";
+            fullxml += "<el name='" + obj.name + "' xx='" + obj.transform.position.x.ToString(CultureInfo.InvariantCulture) + "' yy='" + obj.transform.position.y.ToString(CultureInfo.InvariantCulture) + "' rotz='" + obj.transform.eulerAngles.z.ToString(CultureInfo.InvariantCulture) + "' />";
           
                 }
         }
@@ -529,19 +530,19 @@ public class LevelParser : MonoBehaviour
         {
             sec -= Time.deltaTime;
             // Each time seconds reach zero with minutes left, a minute is taken and seconds wrap
-            // to 60.
-            if (Mathf.Floor(sec) == 0 && min != 0)
+            // by 60.
+            if (sec <= 0 && min != 0)
             {
-                sec = 60;
+                sec += 60;
                 min = min - 1;
 
             }
-            // When minutes reach zero an hour is taken and minutes refill to 60; at the last hour
-            // the hour stays at 0 and only seconds run down.
+            // When minutes reach zero an hour is taken and minutes refill to 60, the last hour's too;
+            // once no hour is left the hour stays at 0 and only seconds run down.
             if (min == 0)
             {
                 hou = hou - 1;
-                if (hou <= 0)
+                if (hou < 0)
                 {
                     hou = 0;
                 }

@@ -71,7 +71,9 @@ public class MenuCameraMove : MonoBehaviour {
 		_soundEffects.SetActive(true);
 		
 		// After and After1 call each other forever, switching the effects object off for 1 second
-		// in every 6.
+		// in every 6; a chain from an earlier call is cancelled first, so only one runs.
+		CancelInvoke("After");
+		CancelInvoke("After1");
 		Invoke("After",5f);
 	}
 	

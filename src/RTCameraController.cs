@@ -80,6 +80,7 @@ public class RTCameraController : MonoBehaviour {
 				XoutSpeed=xdiff*moveOffset;
 				YoutSpeed=ydiff*moveOffset;
 				mouseDown=false;
+				xdiff=ydiff=0;
 			}
 			
 			if(mouseDown){

@@ -111,7 +111,7 @@ public class RTController : MonoBehaviour {
 			if(selectedObject != null ){
 				// Keeps the kill height 5 units below the lowest piece released so far. For
 				// example, a piece dropped at y = -12 moves Deadpoint to -17.
-				if(selectedObject.transform.position.y < TutorialCheck.Deadpoint){
+				if(selectedObject.transform.position.y - 5 < TutorialCheck.Deadpoint){
 					TutorialCheck.Deadpoint = selectedObject.transform.position.y - 5;
 					print(selectedObject.transform.position.y + " kill point");
 					

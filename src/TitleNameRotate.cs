@@ -58,9 +58,8 @@ public class TitleNameRotate : MonoBehaviour {
 		
 		Vector3 tempVector = transform.rotation.eulerAngles;
 		
-		// Euler y wraps within 0 to 360, so if the start is near 0 the clamp can snap across the
-		// wrap.
-		tempVector.y = Mathf.Clamp(tempVector.y,_startRot-10,_startRot+10);
+		// Euler y wraps within 0 to 360, so the turn is clamped as an angle from the start.
+		tempVector.y = _startRot + Mathf.Clamp(Mathf.DeltaAngle(_startRot,tempVector.y),-10,10);
 		
 		transform.rotation = Quaternion.Euler(tempVector);
 	

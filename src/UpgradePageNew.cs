@@ -29,23 +29,23 @@ public class UpgradePageNew : MonoBehaviour {
 	void Start () {
 		playY = GameObject.Find ("upgradePlay").transform.position.y;
 		
-		iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-		iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-		iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-		iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-		iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+		iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+		iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+		iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+		iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+		iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 		
-		iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 		
-		iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-		iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+		iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 	}
 	
 	// Update is called once per frame
@@ -84,11 +84,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingBikes = movingBikes + 1;
 				if (movingBikes == 2)
 				{
-					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingBikes == 3)
 				{
-					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is nextSelLevel btn 1 : "+movingBikes);
 			}
@@ -101,11 +101,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingBikes =movingBikes - 1;
 				if (movingBikes == 1)
 				{
-					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingBikes == 2)
 				{
-					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is prevSelLevel btn : "+movingBikes);
 			}
@@ -122,11 +122,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingHelmat = movingHelmat + 1;
 				if (movingHelmat == 2)
 				{
-					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingHelmat == 3)
 				{
-					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is nextSelLevel btn 1 : "+movingHelmat);
 			}
@@ -140,11 +140,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingHelmat =movingHelmat - 1;
 				if (movingHelmat == 1)
 				{
-					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingHelmat == 2)
 				{
-					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is prevSelLevel btn : "+movingHelmat);
 			}
@@ -162,11 +162,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingJacket = movingJacket + 1;
 				if (movingJacket == 2)
 				{
-					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingJacket == 3)
 				{
-					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is nextSelLevel btn 1 : "+movingJacket);
 			}
@@ -179,11 +179,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingJacket =movingJacket - 1;
 				if (movingJacket == 1)
 				{
-					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingJacket == 2)
 				{
-					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is prevSelLevel btn : "+movingJacket);
 			}
@@ -200,11 +200,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingPant = movingPant + 1;
 				if (movingPant == 2)
 				{
-					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingPant == 3)
 				{
-					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is nextSelLevel btn 1 : "+movingPant);
 			}
@@ -218,11 +218,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingPant =movingPant - 1;
 				if (movingPant == 1)
 				{
-					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingPant == 2)
 				{
-					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is prevSelLevel btn : "+movingPant);
 			}
@@ -239,11 +239,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingTotalPack = movingTotalPack + 1;
 				if (movingTotalPack == 2)
 				{
-					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x",0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingTotalPack == 3)
 				{
-					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x",-0.613, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is nextSelLevel btn 1 : "+movingTotalPack);
 			}
@@ -256,11 +256,11 @@ public class UpgradePageNew : MonoBehaviour {
 				movingTotalPack = movingTotalPack -  1;
 				if (movingTotalPack == 1)
 				{
-					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x", 1.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				else if(movingTotalPack == 2)
 				{
-					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+					iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("x", 0.39, "time", 0.8f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 				}
 				print("this is prevSelLevel btn : "+movingTotalPack);
 			}
@@ -268,24 +268,24 @@ public class UpgradePageNew : MonoBehaviour {
 		
 		if (chooseBike.GetScreenRect().Contains(position))
 		{
-			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 			
-			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			
-			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			print("this is choose bike");
 		}
@@ -293,24 +293,24 @@ public class UpgradePageNew : MonoBehaviour {
 		if (ChooseHelmat.GetScreenRect().Contains(position))
 		{
 			
-			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			
-			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 			
-			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			print("this is ChooseHelmat");
 			iTween.MoveTo(GameObject.Find ("Bikedetails"), iTween.Hash("y", 1.5, "time", 0.5, "delay", 0.75,"easeType","easeOutExpo"));
@@ -320,24 +320,24 @@ public class UpgradePageNew : MonoBehaviour {
 		if (chooseJacket.GetScreenRect().Contains(position))
 		{
 
-			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			
-			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 			
-			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			print("this is chooseJacket");
 			
@@ -349,24 +349,24 @@ public class UpgradePageNew : MonoBehaviour {
 		
 		if (choosePants.GetScreenRect().Contains(position))
 		{
-			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			
-			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 			
-			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			print("this is choosePants");
 			
@@ -378,24 +378,24 @@ public class UpgradePageNew : MonoBehaviour {
 		if (choosePacks.GetScreenRect().Contains(position))
 		{
 			
-			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y",-0.7 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allBikesIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allHelmatsIn.gameObject, iTween.Hash("y",-0.7 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allJacketsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allpantsIn.gameObject, iTween.Hash("y",-0.7, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(allPacksIn.gameObject, iTween.Hash("y", -0.404, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			
-			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
-			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easytype", "easeInExpo"));
+			iTween.FadeTo(chooseBike.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(ChooseHelmat.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(chooseJacket.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePants.gameObject, iTween.Hash("alpha", 0.35, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
+			iTween.FadeTo(choosePacks.gameObject, iTween.Hash("alpha", 1, "time", 0.5f, "delay", 0, "easetype", "easeInExpo"));
 			
-			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
-			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easytype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(BikesAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(HelmatsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(JacketsAndBtns.gameObject, iTween.Hash("y",-0.6 , "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PantsAndBtns.gameObject, iTween.Hash("y", -0.6, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
+			iTween.MoveTo(PacksAndBtns.gameObject, iTween.Hash("y", -0.17, "time", 0.5f, "delay", 0.05, "easetype", "easeOutExpo", "islocal", true));
 			
 			print("this is choosePacks");
 			

@@ -13,7 +13,7 @@ public class UserlvlBtns : MonoBehaviour {
 	void Start () {
 		
 		// GameObject.Find needs an active object named Group2 in the scene, or this line throws.
-		iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha",0,"time",0.5f,"delay",0.01,"easytype","easeInExpo"));
+		iTween.FadeTo(GameObject.Find("Group2").gameObject, iTween.Hash("alpha",0,"time",0.5f,"delay",0.01,"easetype","easeInExpo"));
 		
 	}
 

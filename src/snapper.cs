@@ -42,10 +42,9 @@ public class snapper : MonoBehaviour {
 			{
 
 		print ("Iam alive..."+iammoving.name+" ");
-		// All four rays start at ch1, including the right-hand one tested below, although the
-		// right-hand debug ray is drawn from ch2.
+		// The right-hand ray starts at ch2, the other three at ch1.
 		myrayLeft= new Ray(ch1.transform.position,Vector3.left);
-		myrayRight= new Ray(ch1.transform.position,Vector3.right);
+		myrayRight= new Ray(ch2.transform.position,Vector3.right);
 		myrayTop= new Ray(ch1.transform.position,Vector3.up);
 		myrayDown= new Ray(ch1.transform.position,Vector3.down);
 		

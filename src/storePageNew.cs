@@ -10,7 +10,7 @@ public class storePageNew : MonoBehaviour {
 		iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2,
 		                                                     "time", 0.5f,
 		                                                     "delay", 0,
-		                                                     "easytype", "easeInExpo"
+		                                                     "easetype", "easeInExpo"
 		                                                     ));
 
 		print ("...................");
@@ -52,12 +52,12 @@ public class storePageNew : MonoBehaviour {
 			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 1,
 			                                                                            "time", 0.5f,
 			                                                                            "delay", 0,
-			                                                                            "easytype", "easeInExpo"
+			                                                                            "easetype", "easeInExpo"
 			                                                                            ));
 			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 0.2,
 			                                                                              "time", 0.5f,
 			                                                                              "delay", 0,
-			                                                                              "easytype", "easeInExpo"
+			                                                                              "easetype", "easeInExpo"
 			                                                                              ));
 
 			// Local y values, so the slide is relative to the parent; the two panels swap between
@@ -65,12 +65,12 @@ public class storePageNew : MonoBehaviour {
 			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash(		"y",-0.4, 
 			                                                                             "time",0.8f,
 			                                                                             "delay",0,
-			                                                                             	"easytype", "easeOutExpo",
+			                                                                             	"easetype", "easeOutExpo",
 			                                                                           "islocal",true));
 			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash(		"y",0.37, 
 			                                                                          "time",0.8f,
 			                                                                          "delay",0,
-			                                                                               "easytype", "easeOutExpo",
+			                                                                               "easetype", "easeOutExpo",
 			                                                                          "islocal",true));
 
 		}
@@ -83,24 +83,24 @@ public class storePageNew : MonoBehaviour {
 			iTween.FadeTo(GameObject.Find("buyCoinsFreeBtn").gameObject, iTween.Hash("alpha", 0.2,
 			                                                                            "time", 0.5f,
 			                                                                            "delay", 0,
-			                                                                            "easytype", "easeInExpo"
+			                                                                            "easetype", "easeInExpo"
 			                                                                            ));
 			iTween.FadeTo(GameObject.Find("buyCoinsNewBtn").gameObject, iTween.Hash("alpha", 1,
 			                                                                         "time", 0.5f,
 			                                                                         "delay", 0,
-			                                                                         "easytype", "easeInExpo"
+			                                                                         "easetype", "easeInExpo"
 			                                                                         ));
 			
 
 			iTween.MoveTo(GameObject.Find("FreeCoinsNew").gameObject, iTween.Hash(		"y",0.37, 
 			                                                                          "time",0.8f,
 			                                                                          "delay",0,
-			                                                                          "easytype", "easeOutExpo",
+			                                                                          "easetype", "easeOutExpo",
 			                                                                          "islocal",true));
 			iTween.MoveTo(GameObject.Find("BuyCoinsNew").gameObject, iTween.Hash(		"y",-0.4, 
 			                                                                         "time",0.8f,
 			                                                                         "delay",0,
-			                                                                         	"easytype", "easeOutExpo",
+			                                                                         	"easetype", "easeOutExpo",
 			                                                                         "islocal",true));
 		}
 

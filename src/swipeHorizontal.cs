@@ -47,7 +47,7 @@ public class swipeHorizontal : MonoBehaviour {
 
 			// If the press began on that control, dragging is ignored and it keeps receiving the
 			// tap.
-			if(GameObject.Find(ObjtoHave).guiTexture.GetScreenRect().Contains(Input.mousePosition) && firstPressPos.x==firstTouchPosX){
+			if(GameObject.Find(ObjtoHave).guiTexture.GetScreenRect().Contains(firstPressPos) && firstPressPos.x==firstTouchPosX){
 				print ("POSES"+firstPressPos.x + "  "+firstTouchPosX);
 				swipingisOn = false;
 			}else{

@@ -35,9 +35,9 @@ public class timers : MonoBehaviour {
 				// Frame-time based, so the count pauses whenever startime is false.
 				sec-= Time.deltaTime;
 				
-				// Checks the floored value, so seconds roll over at 1, never showing 0.
-				if(Mathf.Floor(sec) == 0){
-						sec=60;
+				// Seconds roll over once they run out, the overshoot carried into the next minute.
+				if(sec <= 0){
+						sec+=60;
 						min = min - 1;
 						
 				}

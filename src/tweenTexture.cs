@@ -25,7 +25,7 @@ public class tweenTexture : MonoBehaviour {
 		print(" actualPoas "+actualPos);
 		// Fades to 0 and then alternates with tweenagain and tweenagain2 through OnComplete,
 		// blinking indefinitely.
-		iTween.FadeTo(GameObject.Find(name),
+		iTween.FadeTo(gameObject,
 		              iTween.Hash ("alpha", 0, "time", 0.2,
 		             "delay", 0.1,
 		             "easetype", "easeOutExpo",
@@ -39,9 +39,7 @@ public class tweenTexture : MonoBehaviour {
 
 	void tweenagain()
 	{
-		// GameObject.Find(name) returns the first object with this name, which may not be this one
-		// if names repeat.
-		iTween.FadeTo(GameObject.Find(name),
+		iTween.FadeTo(gameObject,
 		              iTween.Hash ("alpha", 1, "time", 0.2f,
 		             "delay", 0.1f,
 		             "easetype", "easeOutExpo",
@@ -49,7 +47,7 @@ public class tweenTexture : MonoBehaviour {
 	}
 	void tweenagain2()
 	{
-		iTween.FadeTo(GameObject.Find(name),
+		iTween.FadeTo(gameObject,
 		              iTween.Hash ("alpha", 0, "time", 0.2f,
 		             "delay", 0,
 		             "easetype", "easeOutExpo",

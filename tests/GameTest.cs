@@ -3,6 +3,7 @@
 using System;
 using System.Collections;
 using System.Collections.Generic;
+using System.Globalization;
 using System.Linq;
 using System.Reflection;
 using UnityEngine;
@@ -17,6 +18,7 @@ public abstract class GameTest
     protected GameTest()
     {
         EngineHost.Reset();
+        CultureInfo.CurrentCulture = CultureInfo.InvariantCulture;
         // The game keeps its state in statics: each test starts from their first values, with fresh
         // copies of lists and arrays.
         initial ??= typeof(LevelParser).Assembly.GetTypes()

@@ -1,5 +1,6 @@
 // J18 create-level menu, J19 level editor, J20 editor tutorial, J21 test ride, J22 save and publish,
 // J26 the online list of published levels.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Net;
@@ -265,7 +266,7 @@ public class LevelMakingTests : GameTest
         Layouts.Boot(Editor, "LevelEditor");
         NewLvlCompleteUsercreating.NameString = "Rider1";
         PlaceFromInventory(2);
-        Drag(Screen(Vector3.zero), Screen(new Vector3(4, -1, 0)));
+        Drag(Screen(Vector3.zero), Screen(new Vector3(4.5f, -1, 0)));
         ClickOn(MainView.mee.testRideBtn);
         Assert.True(MainView.nowinTestMode);
     }
@@ -347,11 +348,13 @@ public class LevelMakingTests : GameTest
     [Fact]
     public void PublishUploadsTheLevelRegistersItAndShowsItsCode()
     {
+        // Saved on a device that writes a comma for the decimal point, the level keeps the dot.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
         var server = Servers.Shared;
         string code = Publish();
         Assert.Matches("^[1-8]{6}$", code);
         string xml = File.ReadAllText(Path.Combine(server.DataFolder, "xmls", code + ".xml"));
-        Assert.Equal("<levels skyno='3_1'><el name='Curve90' xx='4' yy='-1' rotz='0' /></levels>", xml);
+        Assert.Equal("<levels skyno='3_1'><el name='Curve90' xx='4.5' yy='-1' rotz='0' /></levels>", xml);
         Assert.Contains(("Rider1", code, "temail"), server.Registrations);
         Assert.Equal(code, PlayerPrefs.GetString("createulevels"));
         Assert.Equal("true", PlayerPrefs.GetString(code + "ispublished"));
@@ -445,7 +448,7 @@ public class LevelMakingTests : GameTest
         ClickOn(TileOf(code).playBtn);
         Assert.True(EngineHost.RunUntil(() => Application.loadedLevelName == "LEVEL_USERS"));
         EngineHost.Run(0.04f);
-        Assert.Equal(new Vector3(4, -1, 0), GameObject.Find("Curve90").transform.position);
+        Assert.Equal(new Vector3(4.5f, -1, 0), GameObject.Find("Curve90").transform.position);
         Assert.True(EngineHost.RunUntil(() => server.Plays.TryGetValue(code, out int plays) && plays == 1));
 
         // J25: after the test ride's finish, a crash in a user level still counts.

@@ -1,4 +1,5 @@
 // J23 my levels, J24 play by code, J25 finish or crash in a user level, J2 daily challenge finish.
+using System.Globalization;
 using System.IO;
 using System.Linq;
 using UnityEngine;
@@ -126,11 +127,13 @@ public class UserLevelsTests : GameTest
     [Fact]
     public void ALevelPlayedByCodeIsLaidOutRememberedAndCounted()
     {
-        var server = ServerWith("123456", Level);
+        // Played on a device that writes a comma for the decimal point.
+        CultureInfo.CurrentCulture = new CultureInfo("de-DE");
+        var server = ServerWith("123456", Level.Replace("xx='4'", "xx='4.5'"));
         Play("123456");
 
         var curve = GameObject.Find("Curve90").transform;
-        Assert.Equal(new Vector3(4, -2, 0), curve.position);
+        Assert.Equal(new Vector3(4.5f, -2, 0), curve.position);
         Assert.Equal(30, curve.eulerAngles.z, 3);
         Assert.Equal(new Vector3(12, -10, 0), GameObject.Find("BoxBiglThin").transform.position);
         Assert.Same(LevelParser.mee.skybox[2], RenderSettings.skybox);
@@ -255,7 +258,7 @@ public class UserLevelsTests : GameTest
         EngineHost.Run(3.1f);
         Assert.Equal("LEVEL_USERS", Application.loadedLevelName);
         Assert.True(GameObject.Find("Setup").GetComponent<Crashsetup>().NewlevelCompletesetup.activeSelf);
-        // Seconds roll over at 1, so the countdown's first minute took 59 seconds.
+        // A minute of the countdown takes 60 seconds.
         EngineHost.Run(60f);
         Assert.StartsWith("23:58:", LevelParser.displaytimer.text);
         NoErrors();
