@@ -149,7 +149,7 @@ public class Bike_Control : MonoBehaviour
 				
 			}
 			
-			else if(Input.GetKeyUp(KeyCode.UpArrow))
+			else if(Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.Joystick1Button2))
 			{
 				
 				maccelerate = false;
@@ -166,7 +166,7 @@ public class Bike_Control : MonoBehaviour
 				
 				
 			}
-			else if(Input.GetKeyUp(KeyCode.DownArrow))
+			else if(Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.Joystick1Button1))
 			{
 				
 				mbrake = false;

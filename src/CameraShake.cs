@@ -23,9 +23,12 @@ public class CameraShake : MonoBehaviour {
 	void Update(){
 		
 		if(shake > 0){
-			camTransform.localPosition = camTransform.position + Random.insideUnitSphere * shakeAmount;
-			// With decreaseFactor 100, a shake value of 1 is used up in 0.01 seconds.
+			camTransform.localPosition = originalPos + Random.insideUnitSphere * shakeAmount;
+			// With decreaseFactor 100, a shake value of 1 is used up in 0.01 seconds; then the
+			// camera is back where it was.
 			shake -= Time.deltaTime * decreaseFactor;
+			if(shake <= 0)
+				camTransform.localPosition = originalPos;
 		}
 	}
 }

@@ -53,7 +53,7 @@ public class GameManager : MonoBehaviour
     }
 	
 	void OnDisable(){
-		if(_manager != null ){
+		if(_manager == this ){
 			_manager = null;
 		}
 		// Resets the time scale so a scene left while paused does not stay frozen.

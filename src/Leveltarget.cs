@@ -329,6 +329,7 @@ public class Leveltarget : MonoBehaviour
 		if (GameObject.Find("Pausecontinue").guiTexture.GetScreenRect().Contains(pos))
 		{
 			// Time is restored first, since the closing tweens cannot run while timeScale is 0.
+			base.CancelInvoke("Pause");
 			Time.timeScale = 1f;
 			Leveltarget.ispaused = false;
 			GameObject.Find("Pausebg").guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width, (float)Screen.height));
@@ -505,7 +506,7 @@ public class Leveltarget : MonoBehaviour
 				"easeInExpo"
 			}));
 			// Time and sound stop after 1s, once the 0.2s delay and 0.5s tweens are done; a click
-			// on Continue before then is overridden.
+			// on Continue before then cancels it.
 			base.Invoke("Pause", 1f);
 		}
 		this.myStyle.font = this.myFont;

@@ -178,9 +178,10 @@ public class MotorCycleControll : MonoBehaviour
                 }
 
                 Touch[] tc = Input.touches;
-                // Touches only set accelerate and brake; they are cleared only when no finger is
-                // down, so lifting one finger while another stays keeps both held.
+                // Touches set accelerate and brake; each is cleared once no finger is down on its
+                // button, so lifting one finger while another stays releases that one alone.
                 valuee = 1f;
+                bool throttleHeld = false, brakeHeld = false;
 
 
                 foreach (Touch t in tc)
@@ -196,6 +197,7 @@ public class MotorCycleControll : MonoBehaviour
                                 _controllerTexture.AccelDown();
                             }
                             accelerate = true;
+                            throttleHeld = true;
                         }
                         if (brakeTexture.HitTest(t.position))
                         {
@@ -204,21 +206,25 @@ public class MotorCycleControll : MonoBehaviour
                                 _controllerTexture.BreakDown();
                             }
                             brake = true;
+                            brakeHeld = true;
                         }
                     }
 
                 }
-                if (Input.touchCount == 0)
+                if (!throttleHeld)
                 {
                     if (accelerate)
                     {
                         _controllerTexture.AccelUp();
                     }
+                    accelerate = false;
+                }
+                if (!brakeHeld)
+                {
                     if (brake)
                     {
                         _controllerTexture.BreakUp();
                     }
-                    accelerate = false;
                     brake = false;
                 }
             }
@@ -251,7 +257,7 @@ public class MotorCycleControll : MonoBehaviour
                     accelerate = true;
 
                 }
-                else if (Input.GetKeyUp(KeyCode.UpArrow))
+                else if (Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.Joystick1Button2))
                 {
                     if (accelerate)
                     {
@@ -268,7 +274,7 @@ public class MotorCycleControll : MonoBehaviour
                     }
                     brake = true;
                 }
-                else if (Input.GetKeyUp(KeyCode.DownArrow))
+                else if (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.Joystick1Button1))
                 {
                     if (brake)
                     {
@@ -299,6 +305,7 @@ public class MotorCycleControll : MonoBehaviour
         // This runs every frame after the branch above, so even while accelerating the pitch drops
         // by 2*deltaTime before the next frame rebuilds it.
         pitch = Mathf.Clamp(pitch - Time.deltaTime * 2, 0.5f, 1.8f);
+        _bikeAudio.pitch = pitch;
     }
 
     void FixedUpdate()

@@ -24,6 +24,8 @@ public class Rotatethistrack : MonoBehaviour
 	{
 		if(col.gameObject.tag=="Rearwheel")
 		{
+			// The wheel is back on the track: a reset still waiting from its last exit is dropped.
+			StopAllCoroutines();
 			// axisname must be a key that RotateTo accepts, naming the axis that rotationvalue
 			// sets.
 			iTween.RotateTo(gameObject, iTween.Hash(axisname,rotationvalue,"time",tweentime,"easeType","easeInOutQuad"));

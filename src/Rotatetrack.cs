@@ -13,14 +13,13 @@ public class Rotatetrack : MonoBehaviour
 	public float rotationvalue;
 	public float tweentime;
 	
-	private Quaternion startrot;
+	private Dictionary<Transform, Quaternion> startrot = new Dictionary<Transform, Quaternion>();
 	private void Start()
 	{
-		// Each pass overwrites startrot, so it ends as the last child's world rotation;
-		// waitforreset later gives that one rotation to every child.
+		// Each child's own world rotation, which waitforreset gives back to it.
 		foreach(Transform tchild in parent)
 		{
-			startrot = tchild.rotation;
+			startrot[tchild] = tchild.rotation;
 		}
 	}
 	
@@ -28,6 +27,8 @@ public class Rotatetrack : MonoBehaviour
 	{
 		if(col.gameObject.tag=="Rearwheel")
 		{
+			// The wheel is back on the track: a reset still waiting from its last exit is dropped.
+			StopAllCoroutines();
 			foreach(Transform tchild in parent)
 			{
 				iTween.RotateTo(tchild.gameObject, iTween.Hash(axisname,rotationvalue,"time",tweentime,"easeType","easeInOutQuad"));
@@ -48,7 +49,7 @@ public class Rotatetrack : MonoBehaviour
 		yield return new WaitForSeconds(10);
 		foreach(Transform tchild in parent)
 		{
-			tchild.rotation=startrot;
+			tchild.rotation=startrot[tchild];
 		}
 	}
 }

@@ -32,7 +32,7 @@ public class RotatingObjects : MonoBehaviour
 		if(rotateAround)
 		{
 			if(yDir)
-				transform.RotateAround(transform.position,transform.forward,(Time.deltaTime*50));
+				transform.RotateAround(transform.position,transform.up,(Time.deltaTime*50));
 			else if(xDir)
 				transform.RotateAround(transform.position,transform.right,(Time.deltaTime*50));
 		}

@@ -62,7 +62,7 @@ targetAngle = 40f ;
 			{
 			// Outside follow mode, the camera drifts sideways at 2 units per second while still
 			// facing the target.
-			transform.Translate(transform.right*Time.deltaTime*2);
+			transform.Translate(Vector3.right*Time.deltaTime*2);
 			transform.LookAt(target.position);
 			}
 		}

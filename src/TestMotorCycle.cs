@@ -99,7 +99,7 @@ public class TestMotorCycle : MonoBehaviour
                 {
                     accelerate = true;
                 }
-                else if (Input.GetKeyUp(KeyCode.UpArrow))
+                else if (Input.GetKeyUp(KeyCode.UpArrow) || Input.GetKeyUp(KeyCode.Joystick1Button2))
                 {
                     accelerate = false;
                 }
@@ -108,7 +108,7 @@ public class TestMotorCycle : MonoBehaviour
                 {
                     brake = true;
                 }
-                else if (Input.GetKeyUp(KeyCode.DownArrow))
+                else if (Input.GetKeyUp(KeyCode.DownArrow) || Input.GetKeyUp(KeyCode.Joystick1Button1))
                 {
                     brake = false;
                 }

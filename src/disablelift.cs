@@ -16,6 +16,15 @@ public class Disablelift : MonoBehaviour
 	}
 	
 	
+	void OnCollisionEnter(Collision col)
+	{
+		// A body back on the lift drops the reset still waiting from its last exit.
+		if(col.gameObject.layer==8)
+		{
+			StopAllCoroutines();
+		}
+	}
+
 	void OnCollisionExit(Collision col)
 	{
 			

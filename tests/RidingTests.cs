@@ -229,6 +229,12 @@ public class RidingTests : GameTest
         EngineHost.Step();
         Assert.Equal(before + new Vector3(0.2f, -16f, 0), body.velocity);
 
+        // The throttle lifted while the brake is held: only the brake stays on.
+        EngineHost.SetTouches(new Touch { position = Centre(controls.targetAccel), phase = TouchPhase.Ended }, new Touch { position = Centre(controls.targetBreak), phase = TouchPhase.Stationary });
+        EngineHost.Step();
+        Assert.Equal("_accelUp", controls.targetAccel.texture.name);
+        Assert.Equal("_breakDown", controls.targetBreak.texture.name);
+
         EngineHost.SetTouches();
         EngineHost.SetAcceleration(new Vector3(-0.5f, 0, 0));
         EngineHost.Step();
@@ -339,6 +345,8 @@ public class RidingTests : GameTest
         TriggerToRotate turner = null;
         FallingRigidBodies drop = null;
         Bridge bridge = null;
+        Rotatetrack track = null;
+        Rotatethistrack plank = null;
         GameObject flap = null, block = null;
         EngineHost.Build(() =>
         {
@@ -361,8 +369,18 @@ public class RidingTests : GameTest
             bridgeBody.useGravity = false;
             bridge.effect = Thing("BridgeEffect", new Vector3(40, 1, 0));
             bridge.Blast = EngineHost.Prefab("Blast", p => { });
+            track = Thing("Track", new Vector3(50, 0, 0)).AddComponent<Rotatetrack>();
+            track.parent = Thing("TrackPieces", new Vector3(50, 0, 0)).transform;
+            Obj("Piece1", track.parent.gameObject).transform.eulerAngles = new Vector3(0, 0, 10);
+            Obj("Piece2", track.parent.gameObject).transform.eulerAngles = new Vector3(0, 0, 20);
+            (track.axisname, track.rotationvalue, track.tweentime) = ("z", 45, 1);
+            plank = Thing("Plank", new Vector3(60, 0, 0)).AddComponent<Rotatethistrack>();
+            (plank.axisname, plank.rotationvalue, plank.tweentime) = ("z", 30, 1);
         });
         EngineHost.Step();
+        GameObject[] turning = { track.gameObject, plank.gameObject };
+        foreach (var piece in turning) EngineHost.Collide(piece, RearWheel, "OnCollisionEnter");
+        foreach (var piece in turning) EngineHost.Collide(piece, RearWheel, "OnCollisionExit");
 
         EngineHost.Collide(brick.gameObject, RearWheel, "OnCollisionEnter");
         EngineHost.Collide(loose.gameObject, RearWheel, "OnCollisionEnter");
@@ -375,8 +393,19 @@ public class RidingTests : GameTest
         Assert.True(block.rigidbody.useGravity);
         Assert.True(bridge.rigidbody.useGravity && !bridge.rigidbody.isKinematic);
         Assert.Equal(new Vector3(40, 1, 0), GameObject.Find("Blast(Clone)").transform.position);
+        // Tracks turn under the rear wheel; back on them within ten seconds, they stay turned.
+        EngineHost.Run(4f);
+        foreach (var piece in turning) EngineHost.Collide(piece, RearWheel, "OnCollisionEnter");
         EngineHost.Run(20f);
         Assert.Equal(2f, brick.transform.position.y, 3);
+        Assert.Equal(30f, plank.transform.eulerAngles.z, 3);
+        Assert.All(track.parent.Cast<Transform>(), piece => Assert.Equal(45f, piece.eulerAngles.z, 3));
+
+        // Ten seconds after the wheel leaves, each piece is back at its own start.
+        foreach (var piece in turning) EngineHost.Collide(piece, RearWheel, "OnCollisionExit");
+        EngineHost.Run(10.1f);
+        Assert.Equal(0f, plank.transform.eulerAngles.z, 3);
+        Assert.Equal(new[] { 10f, 20f }, track.parent.Cast<Transform>().Select(piece => (float)System.Math.Round(piece.eulerAngles.z, 3)));
         NoErrors();
     }
 

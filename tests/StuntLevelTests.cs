@@ -129,6 +129,14 @@ public class StuntLevelTests : GameTest
         Assert.Equal(1.5f, resume.transform.position.x, 3);
         Assert.Equal("01:16", EngineHost.GuiTexts.Single());
 
+        // Continue before the pause has stopped time: time and sound keep running.
+        EngineHost.Click(PauseButton);
+        EngineHost.Run(.8f);
+        ClickOn(resume);
+        EngineHost.Run(1f);
+        Assert.Equal(1, Time.timeScale);
+        Assert.Equal(1, AudioListener.volume);
+
         // The pause menu's replay plays the intro again; its home goes to the menu.
         Pause();
         ClickOn(Tex("Pausereplay"));

@@ -50,7 +50,7 @@ namespace UnityEngine
     public class AudioSource : Behaviour
     {
         public AudioClip clip;
-        public float volume = 1f;
+        public float volume = 1f, pitch = 1f;
         public bool loop;
         public bool isPlaying { get; private set; }
         public void Play() => isPlaying = true;

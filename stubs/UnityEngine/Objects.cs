@@ -164,6 +164,7 @@ namespace UnityEngine
         public Coroutine StartCoroutine(IEnumerator routine) => Runtime.StartCoroutine(this, routine);
         public Coroutine StartCoroutine(string methodName) =>
             Runtime.StartCoroutine(this, (IEnumerator)Runtime.Call(this, methodName, null, false));
+        public void StopAllCoroutines() => Runtime.coroutines.RemoveAll(r => r.owner == this);
 
         public void Invoke(string methodName, float time) => Runtime.invokes.Add(new Runtime.Invocation(this, methodName, time, -1));
         public void InvokeRepeating(string methodName, float time, float repeatRate) =>
