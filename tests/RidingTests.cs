@@ -405,7 +405,8 @@ public class RidingTests : GameTest
         foreach (var piece in turning) EngineHost.Collide(piece, RearWheel, "OnCollisionExit");
         EngineHost.Run(10.1f);
         Assert.Equal(0f, plank.transform.eulerAngles.z, 3);
-        Assert.Equal(new[] { 10f, 20f }, track.parent.Cast<Transform>().Select(piece => (float)System.Math.Round(piece.eulerAngles.z, 3)));
+        Assert.Collection(track.parent.Cast<Transform>(),
+            piece => Assert.Equal(10f, piece.eulerAngles.z, 3), piece => Assert.Equal(20f, piece.eulerAngles.z, 3));
         NoErrors();
     }
 
