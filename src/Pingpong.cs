@@ -16,11 +16,11 @@ public class Pingpong : MonoBehaviour {
 	}
 	
 	void OnComplete () {
-		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",0.8f,"delay",1f,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",0.8f,"delay",1f,"easetype","easeOutElastic"));
 		iTween.FadeTo (this.gameObject, iTween.Hash("alpha",1f, "time",0.2f, "delay",1f, "easetype","easeincubic"));
 	}
 	void OnComplete1 () {
-		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",0.8f,"delay",1f,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",0.8f,"delay",1f,"easetype","easeOutElastic"));
 		iTween.FadeTo (this.gameObject, iTween.Hash("alpha",1f, "time",0.2f, "delay",1f, "easetype","easeincubic"));
 	}
 	
@@ -29,12 +29,12 @@ public class Pingpong : MonoBehaviour {
 	/// the last is still running.
 	/// </summary>
 	void youBlink1 () {
-		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",2,"delay",0f,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(this.gameObject, iTween.Hash("x",0,"y",0,"z",0,"time",2,"delay",0f,"easetype","easeOutElastic"));
 		Invoke ("youBlink2", 1f);
 	}
 	
 	void youBlink2 () {
-		iTween.ScaleTo(this.gameObject, iTween.Hash("x",-0.02,"y",-0.01,"z",0,"time",2,"delay",0f,"easetype","easeOutElasticNarsing"));
+		iTween.ScaleTo(this.gameObject, iTween.Hash("x",-0.02,"y",-0.01,"z",0,"time",2,"delay",0f,"easetype","easeOutElastic"));
 		Invoke ("youBlink1", 1f);
 	}
 	
