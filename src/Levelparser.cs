@@ -96,7 +96,7 @@ public class LevelParser : MonoBehaviour
     string mycurrentVerion = "18";
     /// <summary>
     /// Runs after the target scene has loaded, using the nodes stored by
-    /// parseLevelXMAndLCreateObjs. Every node needs name, xx, yy and rotz attributes, and name must
+    /// parseLevelXMLAndCreateObjs. Every node needs name, xx, yy and rotz attributes, and name must
     /// match a Resources path; the values are read with a dot for the decimal point, as saved.
     /// </summary>
     public static void loadMyObjectsAfterSceneLoad()
@@ -178,7 +178,7 @@ public class LevelParser : MonoBehaviour
             // A local level is the XML string stored in PlayerPrefs under its code; LoadXml throws
             // if that key was never saved.
             xmlDoc.LoadXml(PlayerPrefs.GetString(levelpath));
-            parseLevelXMAndLCreateObjs(xmlDoc);
+            parseLevelXMLAndCreateObjs(xmlDoc);
         }
         else
         {
@@ -217,7 +217,7 @@ public class LevelParser : MonoBehaviour
                 XmlDocument xmlDoc = new XmlDocument();
                 print(" www : " + www.text);
                 xmlDoc.LoadXml(www.text);
-                parseLevelXMAndLCreateObjs(xmlDoc);
+                parseLevelXMLAndCreateObjs(xmlDoc);
                 // The play count is sent only after the downloaded XML parsed without an
                 // XmlException.
                 StartCoroutine(hitCountPlay(levelpath));
@@ -247,7 +247,7 @@ public class LevelParser : MonoBehaviour
     }
 
     // Parsing the xml text
-    void parseLevelXMAndLCreateObjs(XmlDocument xmlDoc)
+    void parseLevelXMLAndCreateObjs(XmlDocument xmlDoc)
     {
 
 
@@ -495,7 +495,7 @@ public class LevelParser : MonoBehaviour
 
     // The String which we are good to save..
     private string getallobj_str() {
-        // Writes the same layout parseLevelXMAndLCreateObjs reads: skyno as "sky_distance" and one
+        // Writes the same layout parseLevelXMLAndCreateObjs reads: skyno as "sky_distance" and one
         // el per object. Values go in unescaped and with the current culture's number format.
         string fullxml = "<levels skyno='" + Menu.skyboxnumber + "_" + Menu.lvldistance + "'>";
         
