@@ -13,12 +13,12 @@ public class Levelfail : MonoBehaviour
 	{
 		// Each child needs a GUITexture; one without it throws here and the rest of Start never
 		// runs.
-		foreach (Transform transform in base.transform)
+		foreach (Transform child in base.transform)
 		{
-			Guitexscale.buttoncalculations(transform.guiTexture.pixelInset.width, transform.guiTexture.pixelInset.height, 1280f, 720f);
-			transform.guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width / Guitexscale.ydashval, (float)Screen.width / Guitexscale.zval));
+			Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);
+			child.guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval));
 		}
-		GameObject.Find("Levelfailbg").guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width, (float)Screen.height));
+		GameObject.Find("Levelfailbg").guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width, Screen.height));
 		iTween.FadeTo(GameObject.Find("Levelfailbg"), iTween.Hash(new object[]
 		{
 			"alpha",

@@ -88,21 +88,21 @@ public class Leveltarget : MonoBehaviour
 		if (Application.loadedLevelName.Substring(5) == "1")
 		{
 			this.helpobj = GameObject.Find("Helptextures");
-			foreach (Transform transform in this.helpobj.transform)
+			foreach (Transform child in this.helpobj.transform)
 			{
-				Guitexscale.buttoncalculations(transform.guiTexture.pixelInset.width, transform.guiTexture.pixelInset.height, 1280f, 720f);
-				transform.guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width / Guitexscale.ydashval, (float)Screen.width / Guitexscale.zval));
+				Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);
+				child.guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval));
 			}
 		}
-		foreach (Transform transform2 in this.Pausesetup)
+		foreach (Transform child in this.Pausesetup)
 		{
-			Guitexscale.buttoncalculations(transform2.guiTexture.pixelInset.width, transform2.guiTexture.pixelInset.height, 1280f, 720f);
-			transform2.guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width / Guitexscale.ydashval, (float)Screen.width / Guitexscale.zval));
+			Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);
+			child.guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval));
 		}
-		foreach (Transform transform3 in GameObject.Find("Controls").transform)
+		foreach (Transform child in GameObject.Find("Controls").transform)
 		{
-			Guitexscale.buttoncalculations(transform3.guiTexture.pixelInset.width, transform3.guiTexture.pixelInset.height, 1280f, 720f);
-			transform3.guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width / Guitexscale.ydashval, (float)Screen.width / Guitexscale.zval));
+			Guitexscale.buttoncalculations(child.guiTexture.pixelInset.width, child.guiTexture.pixelInset.height, 1280f, 720f);
+			child.guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width / Guitexscale.ydashval, Screen.width / Guitexscale.zval));
 		}
 	}
 
@@ -248,16 +248,16 @@ public class Leveltarget : MonoBehaviour
 			// Help textures are hidden while paused so they don't draw over the pause menu.
 			if (!Leveltarget.ispaused)
 			{
-				foreach (Transform transform in GameObject.Find("Helptextures").transform)
+				foreach (Transform child in GameObject.Find("Helptextures").transform)
 				{
-					transform.guiTexture.enabled = true;
+					child.guiTexture.enabled = true;
 				}
 			}
 			if (Leveltarget.ispaused)
 			{
-				foreach (Transform transform2 in GameObject.Find("Helptextures").transform)
+				foreach (Transform child in GameObject.Find("Helptextures").transform)
 				{
-					transform2.guiTexture.enabled = false;
+					child.guiTexture.enabled = false;
 				}
 			}
 		}
@@ -332,7 +332,7 @@ public class Leveltarget : MonoBehaviour
 			base.CancelInvoke("Pause");
 			Time.timeScale = 1f;
 			Leveltarget.ispaused = false;
-			GameObject.Find("Pausebg").guiTexture.pixelInset = (new Rect(0f, 0f, (float)Screen.width, (float)Screen.height));
+			GameObject.Find("Pausebg").guiTexture.pixelInset = (new Rect(0f, 0f, Screen.width, Screen.height));
 			iTween.FadeTo(GameObject.Find("Pausebg"), iTween.Hash(new object[]
 			{
 				"alpha",
@@ -423,7 +423,7 @@ public class Leveltarget : MonoBehaviour
 	{
 		// Button size and margin come from screen width; at 1280 wide the button sits at x 1207
 		// and is 64 pixels square.
-		if (!Leveltarget.ispaused && !Motorcycle_Controller.crash && GUI.Button(new Rect((float)Screen.width / 1.06f, (float)(Screen.width / 96), (float)(Screen.width / 20), (float)(Screen.width / 20)), this.pausetex, this.style))
+		if (!Leveltarget.ispaused && !Motorcycle_Controller.crash && GUI.Button(new Rect(Screen.width / 1.06f, Screen.width / 96, Screen.width / 20, Screen.width / 20), this.pausetex, this.style))
 		{
 			Leveltarget.ispaused = true;
 			// Moves the controls out of view so touches don't reach them while paused.
@@ -516,16 +516,16 @@ public class Leveltarget : MonoBehaviour
 		// to start.
 		if (!Finishblast.isfinished && Application.loadedLevelName.Substring(5) != "0" && !Leveltarget.ispaused && Introcam.nowstart)
 		{
-			float num = Time.time - Leveltarget.startTime;
+			float elapsed = Time.time - Leveltarget.startTime;
 			// countDownSeconds is never assigned here, so it stays 0 and restSeconds goes negative
 			// as time passes.
-			Leveltarget.restSeconds = this.countDownSeconds - num;
+			Leveltarget.restSeconds = this.countDownSeconds - elapsed;
 			Leveltarget.roundedRestSeconds = Mathf.CeilToInt(Leveltarget.restSeconds);
 			// Abs gives a plain count-up display: after 75s, rounded rest is -75, showing 01:15.
 			this.displaySeconds = Math.Abs(Leveltarget.roundedRestSeconds % 60);
 			this.displayMinutes = Math.Abs(Leveltarget.roundedRestSeconds / 60);
 			this.text = string.Format("{0:00}:{1:00}", this.displayMinutes, this.displaySeconds);
-			GUI.Label(new Rect((float)Screen.width / 1.18f, (float)(Screen.width / 48), (float)Screen.width / 3.5f, (float)Screen.width / 3.5f), this.text, this.myStyle);
+			GUI.Label(new Rect(Screen.width / 1.18f, Screen.width / 48, Screen.width / 3.5f, Screen.width / 3.5f), this.text, this.myStyle);
 		}
 	}
 

@@ -80,11 +80,11 @@ public class MainCamera : MonoBehaviour
 		if (this.nottouch)
 		{
 			// zoomend flips on above 99 and off below 2; nothing shown reads it.
-			if ((float)this.z > 99f)
+			if (this.z > 99f)
 			{
 				this.zoomend = true;
 			}
-			if ((float)this.z < 2f)
+			if (this.z < 2f)
 			{
 				this.zoomend = false;
 			}
@@ -99,28 +99,28 @@ public class MainCamera : MonoBehaviour
 			// Speed grows by 2 each frame the button is held, so motion speeds up; the other axes
 			// drift slowly at a hundredth of the rate.
 			this.x += 2;
-			base.transform.Translate((float)this.x * Time.deltaTime / 10f, (float)this.y * Time.deltaTime / 1000f, (float)this.z * Time.deltaTime / 1000f);
+			base.transform.Translate(this.x * Time.deltaTime / 10f, this.y * Time.deltaTime / 1000f, this.z * Time.deltaTime / 1000f);
 		}
 		// Holding left or down slows that speed down toward zero, and stops once it reaches zero.
 		if (this.LeftPressed && this.x > 0)
 		{
 			this.x -= 2;
-			base.transform.Translate((float)(-(float)this.x) * Time.deltaTime / 10f, (float)this.y * Time.deltaTime / 1000f, (float)this.z * Time.deltaTime / 1000f);
+			base.transform.Translate(-this.x * Time.deltaTime / 10f, this.y * Time.deltaTime / 1000f, this.z * Time.deltaTime / 1000f);
 		}
 		if (this.UpPressed)
 		{
 			this.y += 2;
-			base.transform.Translate((float)this.x * Time.deltaTime / 1000f, (float)this.y * Time.deltaTime / 10f, (float)this.z * Time.deltaTime / 1000f);
+			base.transform.Translate(this.x * Time.deltaTime / 1000f, this.y * Time.deltaTime / 10f, this.z * Time.deltaTime / 1000f);
 		}
 		if (this.DownPressed && this.y > 0)
 		{
 			this.y -= 2;
-			base.transform.Translate((float)this.x * Time.deltaTime / 1000f, (float)(-(float)this.y) * Time.deltaTime / 10f, (float)this.z * Time.deltaTime / 1000f);
+			base.transform.Translate(this.x * Time.deltaTime / 1000f, -this.y * Time.deltaTime / 10f, this.z * Time.deltaTime / 1000f);
 		}
 		if (this.ZoominPressed && this.z < 100)
 		{
 			this.z += 2;
-			base.transform.Translate((float)this.x * Time.deltaTime / 1000f, (float)this.y * Time.deltaTime / 1000f, (float)this.z * Time.deltaTime / 10f);
+			base.transform.Translate(this.x * Time.deltaTime / 1000f, this.y * Time.deltaTime / 1000f, this.z * Time.deltaTime / 10f);
 		}
 		if (this.ZoomoutPressed)
 		{
@@ -128,7 +128,7 @@ public class MainCamera : MonoBehaviour
 			if (this.z > 0)
 			{
 				this.z -= 2;
-				base.transform.Translate((float)this.x * Time.deltaTime / 1000f, (float)this.y * Time.deltaTime / 1000f, (float)(-(float)this.z) * Time.deltaTime / 10f);
+				base.transform.Translate(this.x * Time.deltaTime / 1000f, this.y * Time.deltaTime / 1000f, -this.z * Time.deltaTime / 10f);
 			}
 		}
 	}
