@@ -9,10 +9,7 @@ public class trimspace : MonoBehaviour {
 		
 		Str1= Str1.Replace(" ",string.Empty);
 
-		string resul;
-		
-		resul  = Str1;
-		print( string.Empty+resul);
+		print( string.Empty+Str1);
 		
 	}
 	
