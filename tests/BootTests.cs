@@ -1,4 +1,4 @@
-// J1: the first scene, the splash and the version check against the server stand-in.
+// The first scene, the splash and the version check against the server stand-in.
 using UnityEngine;
 using Xunit;
 

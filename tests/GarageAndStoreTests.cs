@@ -1,4 +1,4 @@
-// J14-J17: bike and rider selection, the upgrade page, coin packs, sharing and the promo code.
+// Bike and rider selection, the upgrade page, coin packs, sharing and the promo code.
 using System;
 using System.Linq;
 using System.Reflection;

@@ -1,5 +1,5 @@
-// J18 create-level menu, J19 level editor, J20 editor tutorial, J21 test ride, J22 save and publish,
-// J26 the online list of published levels.
+// The create-level menu, the level editor, its tutorial, the test ride, saving and publishing, and
+// the online list of published levels.
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -393,9 +393,9 @@ public class LevelMakingTests : GameTest
         Assert.Equal(code, NewLvlCompleteUsercreating.publishtext.text);
     }
 
-    // J26: the online list page, offline and then online, lists the levels published through the
-    // game with author and plays from the server; a tile's play button plays its level. J25: there,
-    // a crash after a test ride opens the fail screen.
+    // The online list page, offline and then online, lists the levels published through the game
+    // with author and plays from the server; a tile's play button plays its level. There, a crash
+    // after a test ride opens the fail screen.
     [Fact]
     public void PublishedLevelsAreListedOnlineAndATilePlaysItsLevel()
     {
@@ -451,7 +451,7 @@ public class LevelMakingTests : GameTest
         Assert.Equal(new Vector3(4.5f, -1, 0), GameObject.Find("Curve90").transform.position);
         Assert.True(EngineHost.RunUntil(() => server.Plays.TryGetValue(code, out int plays) && plays == 1));
 
-        // J25: after the test ride's finish, a crash in a user level still counts.
+        // After the test ride's finish, a crash in a user level still counts.
         Touch("Crash");
         EngineHost.Step();
         Assert.True(GameObject.Find("Levelfail").GetComponent<Levelfail>().enabled);

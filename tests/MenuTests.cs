@@ -1,4 +1,4 @@
-// J2 daily challenge, J4 main menu, J5 theme selection, J6 level selection, J7 settings.
+// The daily challenge, the main menu, theme selection, level selection and settings.
 using System;
 using System.Reflection;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J8-J13: riding a level. The level, fail and complete scenes lay out the objects GameManager and
+// Riding a level. The level, fail and complete scenes lay out the objects GameManager and
 // the screens look up; the bike, rider and effects are prefabs built here.
 using System.Linq;
 using UnityEngine;

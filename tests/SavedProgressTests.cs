@@ -1,4 +1,4 @@
-// J3: saved progress read into the shared statics.
+// Saved progress read into the shared statics.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J30: GUI textures fitted to the screen against a 1280-wide reference.
+// GUI textures fitted to the screen against a 1280-wide reference.
 using UnityEngine;
 using Xunit;
 

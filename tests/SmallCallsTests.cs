@@ -1,4 +1,4 @@
-// J29: small public calls.
+// Small public calls.
 using UnityEngine;
 using Xunit;
 

@@ -1,4 +1,4 @@
-// J27 and J28: a built-in stunt level chosen on the upgrade page (intro, clock, pause menu, level-1
+// A built-in stunt level chosen on the upgrade page (intro, clock, pause menu, level-1
 // hints, follow camera and its zones, crash and fail screen, finish) and its results scene.
 using System.Linq;
 using UnityEngine;

@@ -1,4 +1,4 @@
-// J23 my levels, J24 play by code, J25 finish or crash in a user level, J2 daily challenge finish.
+// My levels, play by code, finishing or crashing in a user level, and the daily challenge's finish.
 using System.Globalization;
 using System.IO;
 using System.Linq;
@@ -215,7 +215,7 @@ public class UserLevelsTests : GameTest
         NoErrors();
     }
 
-    // J2: the menu finds a new daily challenge; the next user level finished is that challenge.
+    // The menu finds a new daily challenge; the next user level finished is that challenge.
     [Fact]
     public void ANewDailyChallengeMakesTheNextFinishItsPageWhichEndsItAndRestartsTheCountdown()
     {
