@@ -38,6 +38,7 @@ public class MotorCycleControll : MonoBehaviour
     private float pitch;
     private float smooth;
     private bool accelerate;
+    private bool fingerOnThrottle;
     private bool brake;
     private bool left;
     private bool right;
@@ -179,7 +180,9 @@ public class MotorCycleControll : MonoBehaviour
 
                 Touch[] tc = Input.touches;
                 // Touches set accelerate and brake; each is cleared once no finger is down on its
-                // button, so lifting one finger while another stays releases that one alone.
+                // button, so lifting one finger while another stays releases that one alone. The
+                // throttle that the brake turns back on in a DontStop stretch has no finger: it is
+                // cleared only when no finger is down.
                 valuee = 1f;
                 bool throttleHeld = false, brakeHeld = false;
 
@@ -211,7 +214,7 @@ public class MotorCycleControll : MonoBehaviour
                     }
 
                 }
-                if (!throttleHeld)
+                if (!throttleHeld && (fingerOnThrottle || Input.touchCount == 0))
                 {
                     if (accelerate)
                     {
@@ -219,6 +222,7 @@ public class MotorCycleControll : MonoBehaviour
                     }
                     accelerate = false;
                 }
+                fingerOnThrottle = throttleHeld;
                 if (!brakeHeld)
                 {
                     if (brake)

@@ -253,6 +253,16 @@ public class RidingTests : GameTest
         Assert.Equal(8f - 0.1f - 0.4f, body.velocity.x, 3);
         Assert.True(Bike.rearWheel.rigidbody.freezeRotation);
 
+        // In a DontStop stretch the brake held below 10 turns the throttle back on.
+        var stretch = Piece<DontStop>("DontStop", Vector3.zero);
+        stretch.canNotStop = true;
+        stretch.SendMessage("OnTriggerEnter", RearWheel);
+        body.velocity = new Vector3(6, 0, 0);
+        EngineHost.Step();
+        before = body.velocity;
+        EngineHost.Step();
+        Assert.Equal(before + new Vector3(0.2f, -16f, 0), body.velocity);
+
         AudioSource engine = body.GetComponent<AudioSource>();
         Assert.Equal("bikeIdleInPlayArea", engine.clip.name);
         Assert.True(engine.isPlaying);
